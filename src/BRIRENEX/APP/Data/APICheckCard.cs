@@ -1,0 +1,83 @@
+using System.Text.Json;
+using BRIRENEX.APP.Models;
+
+namespace BRIRENEX.APP.Data;
+
+/// <summary>
+/// Asks the card maker's online service for a security card's status, chosen by the card number.
+/// </summary>
+public static class APICheckCard
+{
+    static string addr = "https://kms.cherry-service.de/KMS/Checkcard";
+    static string addrOrga = "https://kms.stolleundheinz.com/cms/card/check";
+    /// <summary>
+    /// Shared across calls and never cleared, so after a successful lookup it still holds any
+    /// earlier error.
+    /// </summary>
+    static string _errormessage = null;
+
+    public static BRIRENEX.APP.Models.ApiCheckCard getSmcKtstatus(string iccsn)
+    {
+        BRIRENEX.APP.Models.ApiCheckCard retModelRaw = null;
+        BRIRENEX.APP.Models.ApiCheckCardOrga retModelOrga = null;
+
+        System.Net.WebClient request = new();
+        try
+        {
+            string param = String.Empty;
+
+            // The card number must hold one of these digit runs to pick a service; a null number
+            // throws into the catch.
+            if (iccsn.Contains("8027600360") || iccsn.Contains("8027688360"))
+            {
+                param = $"{addr}?iccsn={iccsn}";
+
+                System.IO.Stream s = request.OpenRead(param);
+                System.IO.StreamReader sr = new System.IO.StreamReader(s);
+
+                retModelRaw = JsonSerializer.Deserialize<BRIRENEX.APP.Models.ApiCheckCard>(sr.ReadToEnd());
+
+                s.Close();
+                sr.Close();
+            }
+            else if (iccsn.Contains("8027600355") || iccsn.Contains("8027688355"))
+            {
+                param = $"{addrOrga}?user=ingenico&iccsn={iccsn}";
+
+                System.IO.Stream s = request.OpenRead(param);
+                System.IO.StreamReader sr = new System.IO.StreamReader(s);
+
+                retModelOrga = JsonSerializer.Deserialize<BRIRENEX.APP.Models.ApiCheckCardOrga>(sr.ReadToEnd());
+
+                // The second service's reply is reduced to the common model with only number and
+                // status filled.
+                retModelRaw = new BRIRENEX.APP.Models.ApiCheckCard()
+                {
+                    ICCSN = iccsn,
+                    Status = retModelOrga.status
+                };
+
+                s.Close();
+                sr.Close();
+            }
+            else
+            {
+                _errormessage = "Unbekannte Karte";
+            }
+        }
+        catch (Exception ex)
+        {
+            _errormessage = ex.Message;
+        }
+
+        // Null on failure or unknown card; the reason is read from getErrorMessage.
+        return retModelRaw;
+    }
+
+    public static string getErrorMessage()
+    {
+        return _errormessage;
+    }
+
+
+}

@@ -1,0 +1,12 @@
+using System.Security.Cryptography.X509Certificates;
+
+namespace BRIRENEX.APP.Models
+{
+    /// <summary>
+    /// Carries only the block id of the pairing entry to delete.
+    /// </summary>
+    public class BrickDeleteParing
+    {
+        public int blockId { get; set; }
+    }
+}
