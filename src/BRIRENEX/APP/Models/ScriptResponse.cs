@@ -1,4 +1,3 @@
-using Microsoft.Maui.Controls;
 using System.Collections.Generic;
 
 namespace BRIRENEX.APP.Models

@@ -7,10 +7,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using BRIRENEX.APP.Data;
 using BRIRENEX.APP.Models;
-using Microsoft.Maui.Controls;
 using BRIRENEX.APP.CTAPIBibliothek;
-using BRIRENEX.APP.DependencyServices;
-using BRIRENEX.APP.Resources;
 
 namespace BRIRENEX.APP.Services;
 

@@ -1,7 +1,6 @@
 using System.Text.Json;
 using BRIRENEX.APP.CTAPIBibliothek;
 using BRIRENEX.APP.Models;
-using CommunityToolkit.Maui.Alerts;
 using BRIRENEX.APP.Data;
 
 namespace BRIRENEX.APP.Services

@@ -1,7 +1,6 @@
 using BRIRENEX.APP.Data;
 using BRIRENEX.APP.Models;
 using BRIRENEX.APP.Services;
-using BRIRENEX.APP.Shared;
 using Microsoft.AspNetCore.Components;
 using Microsoft.JSInterop;
 

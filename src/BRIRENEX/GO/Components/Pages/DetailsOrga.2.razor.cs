@@ -162,7 +162,7 @@ namespace BRIRENEX.GO.Components.Pages
                 // Each section header hosts its action buttons inside a ToolTip component. The
                 // button goes in through ChildContent, so the tooltip wraps the button rather than
                 // sitting beside it.
-                __builder.OpenComponent<global::BRIRENEX.GO.Components.Shared.ToolTip>(89);
+                __builder.OpenComponent<global::BRIRENEX.GO.Components.Pages.ToolTip>(89);
                 __builder.AddComponentParameter(90, "Tip", (object)("Kartenterminal neu starten"));
                 __builder.AddComponentParameter(91, "Position", (object)("top"));
                 __builder.AddAttribute(92, "ChildContent", (Microsoft.AspNetCore.Components.RenderFragment)((Microsoft.AspNetCore.Components.Rendering.RenderTreeBuilder __builder2) =>
@@ -178,7 +178,7 @@ namespace BRIRENEX.GO.Components.Pages
                 ));
                 __builder.CloseComponent();
                 __builder.AddMarkupContent(97, "\r\n                            ");
-                __builder.OpenComponent<global::BRIRENEX.GO.Components.Shared.ToolTip>(98);
+                __builder.OpenComponent<global::BRIRENEX.GO.Components.Pages.ToolTip>(98);
                 __builder.AddComponentParameter(99, "Tip", (object)("Admin-Passwort neu setzen"));
                 __builder.AddComponentParameter(100, "Position", (object)("top"));
                 __builder.AddAttribute(101, "ChildContent", (Microsoft.AspNetCore.Components.RenderFragment)((Microsoft.AspNetCore.Components.Rendering.RenderTreeBuilder __builder2) =>
@@ -192,7 +192,7 @@ namespace BRIRENEX.GO.Components.Pages
                 ));
                 __builder.CloseComponent();
                 __builder.AddMarkupContent(106, "\r\n                            ");
-                __builder.OpenComponent<global::BRIRENEX.GO.Components.Shared.ToolTip>(107);
+                __builder.OpenComponent<global::BRIRENEX.GO.Components.Pages.ToolTip>(107);
                 __builder.AddComponentParameter(108, "Tip", (object)("Allgemeine Parameter setzen"));
                 __builder.AddComponentParameter(109, "Position", (object)("top"));
                 __builder.AddAttribute(110, "ChildContent", (Microsoft.AspNetCore.Components.RenderFragment)((Microsoft.AspNetCore.Components.Rendering.RenderTreeBuilder __builder2) =>
@@ -344,7 +344,7 @@ namespace BRIRENEX.GO.Components.Pages
                 __builder.OpenElement(208, "h5");
                 __builder.AddAttribute(209, "class", "text-center");
                 __builder.AddMarkupContent(210, "\r\n                            Netzwerk\r\n                            ");
-                __builder.OpenComponent<global::BRIRENEX.GO.Components.Shared.ToolTip>(211);
+                __builder.OpenComponent<global::BRIRENEX.GO.Components.Pages.ToolTip>(211);
                 __builder.AddComponentParameter(212, "Tip", (object)("Eingegebene Netzwerkparameter setzen"));
                 __builder.AddComponentParameter(213, "Position", (object)("top"));
                 __builder.AddAttribute(214, "ChildContent", (Microsoft.AspNetCore.Components.RenderFragment)((Microsoft.AspNetCore.Components.Rendering.RenderTreeBuilder __builder2) =>
@@ -522,7 +522,7 @@ namespace BRIRENEX.GO.Components.Pages
                 __builder.OpenElement(326, "h5");
                 __builder.AddAttribute(327, "class", "text-center");
                 __builder.AddMarkupContent(328, "Produkt\r\n                            ");
-                __builder.OpenComponent<global::BRIRENEX.GO.Components.Shared.ToolTip>(329);
+                __builder.OpenComponent<global::BRIRENEX.GO.Components.Pages.ToolTip>(329);
                 __builder.AddComponentParameter(330, "Tip", (object)("Firmware-Update durchführen"));
                 __builder.AddComponentParameter(331, "Position", (object)("top"));
                 __builder.AddAttribute(332, "ChildContent", (Microsoft.AspNetCore.Components.RenderFragment)((Microsoft.AspNetCore.Components.Rendering.RenderTreeBuilder __builder2) =>
@@ -597,7 +597,7 @@ namespace BRIRENEX.GO.Components.Pages
                 __builder.OpenElement(384, "h5");
                 __builder.AddAttribute(385, "class", "text-center");
                 __builder.AddMarkupContent(386, "\r\n                            Konnektorschnittstelle\r\n                            ");
-                __builder.OpenComponent<global::BRIRENEX.GO.Components.Shared.ToolTip>(387);
+                __builder.OpenComponent<global::BRIRENEX.GO.Components.Pages.ToolTip>(387);
                 __builder.AddComponentParameter(388, "Tip", (object)("Eingegebene Konnektor-Interface-Parameter setzen"));
                 __builder.AddComponentParameter(389, "Position", (object)("top"));
                 __builder.AddAttribute(390, "ChildContent", (Microsoft.AspNetCore.Components.RenderFragment)((Microsoft.AspNetCore.Components.Rendering.RenderTreeBuilder __builder2) =>
@@ -710,7 +710,7 @@ namespace BRIRENEX.GO.Components.Pages
                 __builder.OpenElement(469, "h5");
                 __builder.AddAttribute(470, "class", "text-center");
                 __builder.AddMarkupContent(471, "\r\n                            SICCT Parameter\r\n                            ");
-                __builder.OpenComponent<global::BRIRENEX.GO.Components.Shared.ToolTip>(472);
+                __builder.OpenComponent<global::BRIRENEX.GO.Components.Pages.ToolTip>(472);
                 __builder.AddComponentParameter(473, "Tip", (object)("Eingegebene SICCT-Parameter setzen"));
                 __builder.AddComponentParameter(474, "Position", (object)("top"));
                 __builder.AddAttribute(475, "ChildContent", (Microsoft.AspNetCore.Components.RenderFragment)((Microsoft.AspNetCore.Components.Rendering.RenderTreeBuilder __builder2) =>
@@ -852,7 +852,7 @@ namespace BRIRENEX.GO.Components.Pages
                 __builder.OpenElement(577, "h5");
                 __builder.AddAttribute(578, "class", "text-center");
                 __builder.AddMarkupContent(579, "\r\n                            Remote Einstellung\r\n                            ");
-                __builder.OpenComponent<global::BRIRENEX.GO.Components.Shared.ToolTip>(580);
+                __builder.OpenComponent<global::BRIRENEX.GO.Components.Pages.ToolTip>(580);
                 __builder.AddComponentParameter(581, "Tip", (object)("Remote PIN Verifikation starten"));
                 __builder.AddComponentParameter(582, "Position", (object)("top"));
                 __builder.AddAttribute(583, "ChildContent", (Microsoft.AspNetCore.Components.RenderFragment)((Microsoft.AspNetCore.Components.Rendering.RenderTreeBuilder __builder2) =>
@@ -866,7 +866,7 @@ namespace BRIRENEX.GO.Components.Pages
                 ));
                 __builder.CloseComponent();
                 __builder.AddMarkupContent(588, "\r\n                            ");
-                __builder.OpenComponent<global::BRIRENEX.GO.Components.Shared.ToolTip>(589);
+                __builder.OpenComponent<global::BRIRENEX.GO.Components.Pages.ToolTip>(589);
                 __builder.AddComponentParameter(590, "Tip", (object)("Remote Pairing starten"));
                 __builder.AddComponentParameter(591, "Position", (object)("top"));
                 __builder.AddAttribute(592, "ChildContent", (Microsoft.AspNetCore.Components.RenderFragment)((Microsoft.AspNetCore.Components.Rendering.RenderTreeBuilder __builder2) =>
@@ -880,7 +880,7 @@ namespace BRIRENEX.GO.Components.Pages
                 ));
                 __builder.CloseComponent();
                 __builder.AddMarkupContent(597, "\r\n                            ");
-                __builder.OpenComponent<global::BRIRENEX.GO.Components.Shared.ToolTip>(598);
+                __builder.OpenComponent<global::BRIRENEX.GO.Components.Pages.ToolTip>(598);
                 __builder.AddComponentParameter(599, "Tip", (object)("Eingegebene Remote Parameter setzen"));
                 __builder.AddComponentParameter(600, "Position", (object)("top"));
                 __builder.AddAttribute(601, "ChildContent", (Microsoft.AspNetCore.Components.RenderFragment)((Microsoft.AspNetCore.Components.Rendering.RenderTreeBuilder __builder2) =>
@@ -990,7 +990,7 @@ namespace BRIRENEX.GO.Components.Pages
                 __builder.OpenElement(662, "h5");
                 __builder.AddAttribute(663, "class", "text-center");
                 __builder.AddMarkupContent(664, "\r\n                            Töne\r\n                            ");
-                __builder.OpenComponent<global::BRIRENEX.GO.Components.Shared.ToolTip>(665);
+                __builder.OpenComponent<global::BRIRENEX.GO.Components.Pages.ToolTip>(665);
                 __builder.AddComponentParameter(666, "Tip", (object)("Eingegebene akustischen Parameter setzen"));
                 __builder.AddComponentParameter(667, "Position", (object)("top"));
                 __builder.AddAttribute(668, "ChildContent", (Microsoft.AspNetCore.Components.RenderFragment)((Microsoft.AspNetCore.Components.Rendering.RenderTreeBuilder __builder2) =>
@@ -1107,7 +1107,7 @@ namespace BRIRENEX.GO.Components.Pages
                 // block and key id, so 0 is the value this page uses for "all".
                 if (this.kt.pairingblocks != null && this.kt.pairingblocks.blocks.Count > 0)
                 {
-                    __builder.OpenComponent<global::BRIRENEX.GO.Components.Shared.ToolTip>(747);
+                    __builder.OpenComponent<global::BRIRENEX.GO.Components.Pages.ToolTip>(747);
                     __builder.AddComponentParameter(748, "Tip", (object)("Alle Schlüssel löschen"));
                     __builder.AddComponentParameter(749, "Position", (object)("top"));
                     __builder.AddAttribute(750, "ChildContent", (Microsoft.AspNetCore.Components.RenderFragment)((Microsoft.AspNetCore.Components.Rendering.RenderTreeBuilder __builder2) =>
@@ -1139,7 +1139,7 @@ namespace BRIRENEX.GO.Components.Pages
                             __builder.AddMarkupContent(758, "\r\n                                            Pairing Block ");
                             __builder.AddContent(759, block.id);
                             __builder.AddMarkupContent(760, ":\r\n                                            ");
-                            __builder.OpenComponent<global::BRIRENEX.GO.Components.Shared.ToolTip>(761);
+                            __builder.OpenComponent<global::BRIRENEX.GO.Components.Pages.ToolTip>(761);
                             __builder.AddComponentParameter(762, "Tip", (object)($"Block {block.id} löschen"));
                             __builder.AddComponentParameter(763, "Position", (object)("right"));
                             __builder.AddAttribute(764, "ChildContent", (Microsoft.AspNetCore.Components.RenderFragment)((Microsoft.AspNetCore.Components.Rendering.RenderTreeBuilder __builder2) =>
@@ -1166,7 +1166,7 @@ namespace BRIRENEX.GO.Components.Pages
                                     __builder.AddMarkupContent(771, "\r\n                                                            Key: ");
                                     __builder.AddContent(772, key.id);
                                     __builder.AddMarkupContent(773, "\r\n                                                            ");
-                                    __builder.OpenComponent<global::BRIRENEX.GO.Components.Shared.ToolTip>(774);
+                                    __builder.OpenComponent<global::BRIRENEX.GO.Components.Pages.ToolTip>(774);
                                     __builder.AddComponentParameter(775, "Tip", (object)($"Schlüssel {key.id} in Block {block.id} löschen"));
                                     __builder.AddComponentParameter(776, "Position", (object)("right"));
                                     __builder.AddAttribute(777, "ChildContent", (Microsoft.AspNetCore.Components.RenderFragment)((Microsoft.AspNetCore.Components.Rendering.RenderTreeBuilder __builder2) =>
@@ -1205,7 +1205,7 @@ namespace BRIRENEX.GO.Components.Pages
                 __builder.OpenElement(791, "h5");
                 __builder.AddAttribute(792, "class", "text-center");
                 __builder.AddMarkupContent(793, "\r\n                            Wireguard\r\n                            ");
-                __builder.OpenComponent<global::BRIRENEX.GO.Components.Shared.ToolTip>(794);
+                __builder.OpenComponent<global::BRIRENEX.GO.Components.Pages.ToolTip>(794);
                 __builder.AddComponentParameter(795, "Tip", (object)("Wireguard-Konfiguration über Konfigurationsdatei einlesen"));
                 __builder.AddComponentParameter(796, "Position", (object)("top"));
                 __builder.AddAttribute(797, "ChildContent", (Microsoft.AspNetCore.Components.RenderFragment)((Microsoft.AspNetCore.Components.Rendering.RenderTreeBuilder __builder2) =>
@@ -1219,7 +1219,7 @@ namespace BRIRENEX.GO.Components.Pages
                 ));
                 __builder.CloseComponent();
                 __builder.AddMarkupContent(802, "\r\n                            ");
-                __builder.OpenComponent<global::BRIRENEX.GO.Components.Shared.ToolTip>(803);
+                __builder.OpenComponent<global::BRIRENEX.GO.Components.Pages.ToolTip>(803);
                 __builder.AddComponentParameter(804, "Tip", (object)("Eingegebene Wireguard-Parameter setzen"));
                 __builder.AddComponentParameter(805, "Position", (object)("top"));
                 __builder.AddAttribute(806, "ChildContent", (Microsoft.AspNetCore.Components.RenderFragment)((Microsoft.AspNetCore.Components.Rendering.RenderTreeBuilder __builder2) =>
@@ -1256,7 +1256,7 @@ namespace BRIRENEX.GO.Components.Pages
                 __builder.AddMarkupContent(827, "\r\n                            ");
                 __builder.OpenElement(828, "div");
                 __builder.AddAttribute(829, "class", "col-8");
-                __builder.OpenComponent<global::BRIRENEX.GO.Components.Shared.ToolTip>(830);
+                __builder.OpenComponent<global::BRIRENEX.GO.Components.Pages.ToolTip>(830);
                 __builder.AddComponentParameter(831, "Tip", (object)("Wireguard-Status auslesen und zeigen"));
                 __builder.AddComponentParameter(832, "Position", (object)("top"));
                 __builder.AddAttribute(833, "ChildContent", (Microsoft.AspNetCore.Components.RenderFragment)((Microsoft.AspNetCore.Components.Rendering.RenderTreeBuilder __builder2) =>
@@ -1309,7 +1309,7 @@ namespace BRIRENEX.GO.Components.Pages
                 __builder.OpenElement(857, "h5");
                 __builder.AddAttribute(858, "class", "text-center");
                 __builder.AddMarkupContent(859, "\r\n                            NTP\r\n                            ");
-                __builder.OpenComponent<global::BRIRENEX.GO.Components.Shared.ToolTip>(860);
+                __builder.OpenComponent<global::BRIRENEX.GO.Components.Pages.ToolTip>(860);
                 __builder.AddComponentParameter(861, "Tip", (object)("Eingegebene NTP-Parameter setzen"));
                 __builder.AddComponentParameter(862, "Position", (object)("top"));
                 __builder.AddAttribute(863, "ChildContent", (Microsoft.AspNetCore.Components.RenderFragment)((Microsoft.AspNetCore.Components.Rendering.RenderTreeBuilder __builder2) =>
@@ -1384,7 +1384,7 @@ namespace BRIRENEX.GO.Components.Pages
                 __builder.OpenElement(907, "h5");
                 __builder.AddAttribute(908, "class", "text-center");
                 __builder.AddMarkupContent(909, "\r\n                        gSMC-KT Status\r\n                            ");
-                __builder.OpenComponent<global::BRIRENEX.GO.Components.Shared.ToolTip>(910);
+                __builder.OpenComponent<global::BRIRENEX.GO.Components.Pages.ToolTip>(910);
                 __builder.AddComponentParameter(911, "Tip", (object)("Kartenstatus und Zertifikate abfragen"));
                 __builder.AddComponentParameter(912, "Position", (object)("top"));
                 __builder.AddAttribute(913, "ChildContent", (Microsoft.AspNetCore.Components.RenderFragment)((Microsoft.AspNetCore.Components.Rendering.RenderTreeBuilder __builder2) =>
@@ -1565,7 +1565,7 @@ namespace BRIRENEX.GO.Components.Pages
             }
             // A single shared modal serves every dialog. The action field picks the body, and each
             // branch sets its own buttons.
-            __builder.OpenComponent<global::BRIRENEX.GO.Components.Shared.ModalDialog>(1038);
+            __builder.OpenComponent<global::BRIRENEX.GO.Components.Pages.ModalDialog>(1038);
             __builder.AddComponentParameter(1039, "Title", (object)(modalTitle));
             __builder.AddAttribute(1040, "ChildContent", (Microsoft.AspNetCore.Components.RenderFragment)((Microsoft.AspNetCore.Components.Rendering.RenderTreeBuilder __builder2) =>
             {
@@ -2318,7 +2318,7 @@ namespace BRIRENEX.GO.Components.Pages
             // before ModalDialog is non-null.
             __builder.AddComponentReferenceCapture(1518, (__value) =>
             {
-                ModalDialog = (global::BRIRENEX.GO.Components.Shared.ModalDialog)__value;
+                ModalDialog = (global::BRIRENEX.GO.Components.Pages.ModalDialog)__value;
             }
             );
             __builder.CloseComponent();

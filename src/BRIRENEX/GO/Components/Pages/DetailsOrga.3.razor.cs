@@ -443,9 +443,7 @@ public partial class DetailsOrga
             else
             {
                 action = -1;
-                // This branch reads its error text from CherryKTAttributes rather than
-                // OrgaKTAttributes.
-                errormessage = CherryKTAttributes.getErrorMessage();
+                errormessage = OrgaKTAttributes.getErrorMessage();
             }
             // Forces the next short-info click to query the terminal again, since its VPN settings
             // may have changed.

@@ -10,8 +10,6 @@ using BRIRENEX.GO;
 using BRIRENEX.GO.Components;
 using BRIRENEX.GO.Components.Layout;
 using BRIRENEX.GO.Components.Pages;
-using BRIRENEX.GO.Components.Pages.Examples;
-using BRIRENEX.GO.Components.Pages.UserProfile;
 
 #pragma warning disable 1591
 

@@ -3,7 +3,6 @@ using System.Text.Json;
 using BRIRENEX.APP.Data;
 using BRIRENEX.APP.Models;
 using BRIRENEX.APP.Services;
-using BRIRENEX.APP.Tasks;
 using BRIRENEX.GO.Components.Pages;
 
 namespace BRIRENEX.GO.Components.Pages {
