@@ -11,6 +11,9 @@ namespace StandIn;
 
 public static class Program
 {
+    /// <summary>The terminals served, with their live state.</summary>
+    public static List<Terminal> Terminals { get; private set; }
+
     public static async Task Main(string[] args)
     {
         var http = args.SkipWhile(a => a != "--http").Skip(1).FirstOrDefault() ?? "http://127.0.0.1:5080";
@@ -21,7 +24,7 @@ public static class Program
     /// <summary>Starts every part; the terminals of the file, the HTTP services at httpUrl.</summary>
     public static WebApplication Start(string terminalsFile, string httpUrl)
     {
-        var terminals = JsonSerializer.Deserialize<List<Terminal>>(File.ReadAllText(terminalsFile));
+        var terminals = Terminals = JsonSerializer.Deserialize<List<Terminal>>(File.ReadAllText(terminalsFile));
         var cert = SelfSigned();
         var builder = WebApplication.CreateSlimBuilder();
         builder.Logging.ClearProviders();
