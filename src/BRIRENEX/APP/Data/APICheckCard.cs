@@ -30,7 +30,7 @@ public static class APICheckCard
             // throws into the catch.
             if (iccsn.Contains("8027600360") || iccsn.Contains("8027688360"))
             {
-                param = $"{addr}?iccsn={iccsn}";
+                param = $"{Parameter.getParameter("CheckCardAddress") ?? addr}?iccsn={iccsn}";
 
                 System.IO.Stream s = request.OpenRead(param);
                 System.IO.StreamReader sr = new System.IO.StreamReader(s);
@@ -42,7 +42,7 @@ public static class APICheckCard
             }
             else if (iccsn.Contains("8027600355") || iccsn.Contains("8027688355"))
             {
-                param = $"{addrOrga}?user=ingenico&iccsn={iccsn}";
+                param = $"{Parameter.getParameter("CheckCardAddressOrga") ?? addrOrga}?user=ingenico&iccsn={iccsn}";
 
                 System.IO.Stream s = request.OpenRead(param);
                 System.IO.StreamReader sr = new System.IO.StreamReader(s);

@@ -767,7 +767,7 @@ public partial class DetailsCherry
 		action = 5;
 		modalTitle = "Neues Passwort setzen";
 		// The stored password for this terminal is read under a key built from the device name.
-		remotePassword = Parameter.getParameter($"CardTerminal_{kt.deviceName}_Password");
+		remotePassword = APP.Data.Parameter.getParameter($"CardTerminal_{kt.deviceName}_Password");
 		ModalDialog.Open("");
 	}
 	private async Task setPassword()
