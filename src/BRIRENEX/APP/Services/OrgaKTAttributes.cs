@@ -138,15 +138,14 @@ namespace BRIRENEX.APP.Services
                                         properties = JsonSerializer.Deserialize<OrgaCTAPIDeviceProperties>(ctapiresponse.response.result.ToString());
                                         if (properties != null)
                                         {
-                                            // Only the VPN and unicast fields are copied.
-                                            // Replacing the object here would discard the device
-                                            // properties read before.
+                                            // Only the VPN fields are copied. Replacing the
+                                            // object here would discard the device properties
+                                            // read before.
                                             ctapideviceinfos.net_vpn_connected = properties.properties.net_vpn_connected;
                                             ctapideviceinfos.net_vpn_shortInfo = properties.properties.net_vpn_shortInfo;
                                             ctapideviceinfos.net_vpn_client_enabled = properties.properties.net_vpn_client_enabled;
                                             ctapideviceinfos.net_vpn_client_name = properties.properties.net_vpn_client_name;
                                             ctapideviceinfos.net_vpn_client_configuration = properties.properties.net_vpn_client_configuration;
-                                            ctapideviceinfos.sicct_ipAddrUnicast = properties.properties.sicct_ipAddrUnicast;
                                         }
                                     }
                                 }

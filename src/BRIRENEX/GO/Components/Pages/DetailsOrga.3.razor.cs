@@ -78,9 +78,9 @@ public partial class DetailsOrga
         await base.OnInitializedAsync();
 
         kt = await OrgaKTAttributes.getDeviceAllInfo(ipAddress, sicctTerminalname, 5000);
-        loaderror = OrgaKTAttributes.getErrorMessage();
-        // The service reports failure through getErrorMessage rather than a return value, so null
-        // here means the load succeeded.
+        // getDeviceAllInfo reports failure in errormessage of the returned object, so null here
+        // means the load succeeded.
+        loaderror = kt.errormessage;
         if (loaderror == null)
         {
             deviceName = kt.sys_terminalName;
@@ -104,7 +104,7 @@ public partial class DetailsOrga
     {
         kt = null;
         kt = await OrgaKTAttributes.getDeviceAllInfo(ipAddress, sicctTerminalname, 5000);
-        loaderror = OrgaKTAttributes.getErrorMessage();
+        loaderror = kt.errormessage;
         if (loaderror == null)
         {
             deviceName = kt.sys_terminalName;
@@ -648,8 +648,6 @@ public partial class DetailsOrga
             message = "Starten Sie jetzt die PIN-Verifikation am Konnektor...";
             var orgaRemotePin = new APP.Services.OrgaSmcbRemotePin();
             cancel = false;
-            // If opening the session fails, the error is read from OrgaKTAttributes rather than
-            // from orgaRemotePin.
             var responseOpen = await orgaRemotePin.SMCBAuthentifizierungOpen(kt.net_lan_ipAddr, kt.sys_terminalName, null);
             if (responseOpen)
             {
@@ -672,7 +670,7 @@ public partial class DetailsOrga
             else
             {
                 action = -1;
-                errormessage = OrgaKTAttributes.getErrorMessage();
+                errormessage = orgaRemotePin.getErrorMessage();
             }
         }
     }
