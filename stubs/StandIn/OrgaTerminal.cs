@@ -35,6 +35,12 @@ public class OrgaState
         Blocks = new JsonArray(Block(1, "RSA", 1, 2), Block(2, "ECC", 1));
     }
 
+    /// <summary>The state of an ORGA terminal, made on first use.</summary>
+    public static OrgaState Of(Terminal t)
+    {
+        lock (t) return (OrgaState)(t.State ??= new OrgaState(t));
+    }
+
     public static JsonObject Block(int id, string type, params int[] keys) => new()
     {
         ["id"] = id, ["name"] = "Konnektor " + id,
@@ -155,8 +161,7 @@ public static class OrgaTerminal
         // An ORGA terminal speaks no subprotocol; refusing one lets discovery tell it from a Cherry.
         if (ctx.WebSockets.WebSocketRequestedProtocols.Count > 0) { ctx.Response.StatusCode = 400; return; }
         using var ws = await ctx.WebSockets.AcceptWebSocketAsync();
-        OrgaState s;
-        lock (t) s = (OrgaState)(t.State ??= new OrgaState(t));
+        var s = OrgaState.Of(t);
         var c = new Conn { T = t, S = s };
         try
         {
