@@ -18,6 +18,8 @@ public class OrgaTests
     /// <summary>The stored credentials of a terminal, as discovery makes them (Boarding.setParameter).</summary>
     internal static void Credentials(StandIn.Terminal t)
     {
+        // ApplicationData is $HOME/.config only where that folder exists (else "", the cwd).
+        Directory.CreateDirectory(Path.Combine(Setup.Home, ".config"));
         Setup.StandInRunning();
         Parameter.setParameter($"CardTerminal_{t.Name}_User", Parameter.getParameter("CardTerminalStandardAdminUser"), $"Administrationsbenutzer für {t.Name}", false, false);
         Parameter.setParameter($"CardTerminal_{t.Name}_Password", Parameter.getParameter("CardTerminalStandardPassword"), $"Administrationspasswort für {t.Name}", false, false);
@@ -37,7 +39,7 @@ public class OrgaTests
     [Fact]
     public async Task TerminalListReadsIdleTextVersionAndNtp()
     {
-        Assert.Equal("Praxis Dr. Muster - Empfang 1", await OrgaKTAttributes.GetIdleScreen(t.Ip, t.Name, true));
+        Assert.Equal((string)Live.Props["gui_idleMessage"], await OrgaKTAttributes.GetIdleScreen(t.Ip, t.Name, true));
         var info = await OrgaKTAttributes.getDeviceInfo(t.Ip, t.Name, 5000);
         Assert.Equal((t.Serial, "3.9.2"), (info.vendor_serialNumber, info.sys_firmwareVersion));
         Assert.True(await OrgaKTAttributes.GetNTPParameter(t.Ip, t.Name));
@@ -46,9 +48,10 @@ public class OrgaTests
     [Fact]
     public async Task RefusedSettingNamesPropertyValueAndIssue()
     {
+        var volume = Live.Props["sound_volume"].ToJsonString();
         Assert.False(await OrgaKTAttributes.SetSoundParameter(t.Ip, t.Name, true, true, false, 150, 30));
         Assert.Equal("PropertyId=sound_volume, Invalider Wert=150 (erlaubt 0..100); ", OrgaKTAttributes.getErrorMessage());
-        Assert.Equal(50, (int)Live.Props["sound_volume"]);
+        Assert.Equal(volume, Live.Props["sound_volume"].ToJsonString());
     }
 
     [Fact]
