@@ -18,8 +18,6 @@ public class OrgaTests
     /// <summary>The stored credentials of a terminal, as discovery makes them (Boarding.setParameter).</summary>
     internal static void Credentials(StandIn.Terminal t)
     {
-        // ApplicationData is $HOME/.config only where that folder exists (else "", the cwd).
-        Directory.CreateDirectory(Path.Combine(Setup.Home, ".config"));
         Setup.StandInRunning();
         Parameter.setParameter($"CardTerminal_{t.Name}_User", Parameter.getParameter("CardTerminalStandardAdminUser"), $"Administrationsbenutzer für {t.Name}", false, false);
         Parameter.setParameter($"CardTerminal_{t.Name}_Password", Parameter.getParameter("CardTerminalStandardPassword"), $"Administrationspasswort für {t.Name}", false, false);

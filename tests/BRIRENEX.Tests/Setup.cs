@@ -27,7 +27,8 @@ public static class Setup
     [ModuleInitializer]
     public static void Init()
     {
-        Directory.CreateDirectory(Home);
+        // Without $HOME/.config the program's folder (environment.getStdDirectory) is relative.
+        Directory.CreateDirectory(Path.Combine(Home, ".config"));
         Environment.SetEnvironmentVariable("HOME", Home);
         Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", null);
     }
