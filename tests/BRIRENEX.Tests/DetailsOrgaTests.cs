@@ -175,7 +175,7 @@ public class DetailsOrgaTests : IDisposable
         await cut.Find(".modal-body input").ChangeAsync(new ChangeEventArgs { Value = "Neu-9876" });
         await Confirm();
         Assert.Contains("Das Passwort wurde neu gesetzt.", Modal);
-        Assert.Equal(("Neu-9876", "Neu-9876"), (Setup.Live(t).Password, Parameter.getParameter($"CardTerminal_{t.Name}_Password")));
+        Assert.Equal(("Neu-9876", "Neu-9876"), (Setup.Live(t).Password, BRIRENEX.APP.Data.Parameter.getParameter($"CardTerminal_{t.Name}_Password")));
         Assert.True(await OrgaKTAttributes.SetPassword(t.Ip, t.Name, "12345678"));
     }
 
