@@ -24,8 +24,15 @@ namespace BRIRENEX.APP.Services
         {
             bool res = false;
             _ctapi = new CherryCTAPIBibliothek();
-            await _ctapi.CreateClient("wss://" + ipAddress + ":443", 5000, "cobra");
-            await _ctapi.Login(Parameter.getParameter("CardTerminal_" + Devicename + "_User"), Parameter.getParameter("CardTerminal_" + Devicename + "_Password"));
+            try
+            {
+                await _ctapi.CreateClient("wss://" + ipAddress + ":443", 5000, "cobra");
+                await _ctapi.Login(Parameter.getParameter("CardTerminal_" + Devicename + "_User"), Parameter.getParameter("CardTerminal_" + Devicename + "_Password"));
+            }
+            catch (Exception ex)
+            {
+                _errormessage = ex.Message;
+            }
             string? xx = _ctapi.GetResponseMessage();
             if (xx != null)
             {
