@@ -25,7 +25,7 @@ public class KartenterminalsTests : BunitContext
         Assert.Contains("nein", cherry.TextContent);
         Assert.Equal("12345678", BRIRENEX.APP.Data.Parameter.getParameter($"CardTerminal_{Setup.Cherry.Name}_Password"));
 
-        cherry.Click();
+        page.FindAll("tbody tr").Single(r => r.TextContent.Contains(Setup.Cherry.Name)).Click();
         Assert.EndsWith($"detailsCherry/{Setup.Cherry.Name}/{Setup.Cherry.Ip}", Services.GetRequiredService<NavigationManager>().Uri);
         page.FindAll("tbody tr").Single(r => r.TextContent.Contains(Setup.Orga.Name)).Click();
         Assert.EndsWith($"detailsOrga/{Setup.Orga.Name}/{Setup.Orga.Ip}", Services.GetRequiredService<NavigationManager>().Uri);
