@@ -28,6 +28,8 @@ public static class Setup
     public static void Init()
     {
         Directory.CreateDirectory(Home);
+        // GetFolderPath(ApplicationData) is empty while $HOME/.config is missing.
+        Directory.CreateDirectory(Path.Combine(Home, ".config"));
         Environment.SetEnvironmentVariable("HOME", Home);
         Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", null);
     }

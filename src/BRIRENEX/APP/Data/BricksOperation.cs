@@ -74,6 +74,7 @@ namespace BRIRENEX.APP.Data
                 if (propertyName == nameof(scriptRequest.SetKioskMode)) scriptRequest = new ScriptRequest() { SetKioskMode = new CTAPISetKioskModeRequest() { kioskMode = true } };
                 if (propertyName == nameof(scriptRequest.GetNetworkConfiguration)) scriptRequest = new ScriptRequest() { GetNetworkConfiguration = new CTAPIGetNetworkConfigurationRequest() { activeInterface = "ethernet" } };
                 if (propertyName == nameof(scriptRequest.SetNetworkConfiguration)) scriptRequest = new ScriptRequest() { SetNetworkConfiguration = new CTAPINetworkConfigurationRequest() { activeInterface = "ethernet" , useDhcp = true, networkMode = "Dhcp", tcpPort = 4742, udpPort = 4742} };
+                if (propertyName == nameof(scriptRequest.DHCPEnabled)) scriptRequest = new ScriptRequest() { DHCPEnabled = true };
                 if (propertyName == nameof(scriptRequest.InitiateUpdate)) scriptRequest = new ScriptRequest() { InitiateUpdate = new CTAPIInitiateFwUpdate() { updateUrl = null, condition = "Alle Versionen", updateFile = null } };
                 if (propertyName == nameof(scriptRequest.GetUpdateStatus)) scriptRequest = new ScriptRequest() { GetUpdateStatus = true };
                 if (propertyName == nameof(scriptRequest.SetDisplaySettings)) scriptRequest = new ScriptRequest() { SetDisplaySettings = new CTAPISetDisplaySettingsRequest() { timeout=180,brightness=50,touchSound="on" } };
@@ -295,8 +296,7 @@ namespace BRIRENEX.APP.Data
                     };
                     // The multi-config list takes precedence. Wireguard counts as on if any entry
                     // has a status other than "off". Otherwise the single wireguardInfos must be
-                    // "up". If neither is present, scriptRequest keeps the value from the previous
-                    // property.
+                    // "up"; if neither is present, Wireguard counts as off.
                     if (propertyName == nameof(scriptRequest.SwitchWireguard) && ktAttributes.GetType() == typeof(KartenterminalAttributes)) 
                     {
                         if(((KartenterminalAttributes)ktAttributes).multiWireguardConfigs != null)
@@ -306,11 +306,11 @@ namespace BRIRENEX.APP.Data
                                 SwitchWireguard = ((KartenterminalAttributes)ktAttributes).multiWireguardConfigs!.Where(w => w.status != "off").Any()
                             };
                         }
-                        else if (((KartenterminalAttributes)ktAttributes).wireguardInfos != null)
+                        else
                         {
                             scriptRequest = new ScriptRequest()
                             {
-                                SwitchWireguard = ((KartenterminalAttributes)ktAttributes).wireguardInfos.status == "up"
+                                SwitchWireguard = ((KartenterminalAttributes)ktAttributes).wireguardInfos?.status == "up"
                             };
                         }
                     }

@@ -276,6 +276,7 @@ namespace BRIRENEX.GO.Components.Pages
                     builder.AddAttribute(33, "class", "col-3");
                     builder.OpenElement(34, "select");
                     builder.AddAttribute(35, "class", "form-control bg-dark text-light w-auto networkModeOrga");
+                    builder.AddAttribute(35, "onchange", EventCallback.Factory.CreateBinder<string>(this, value => script.DHCPEnabled = value == "Dhcp", script.DHCPEnabled == true ? "Dhcp" : "StaticIp"));
                     builder.OpenElement(36, "option");
                     builder.AddAttribute(37, "value", "Dhcp");
                     builder.AddAttribute(38, "selected", script.DHCPEnabled);
@@ -935,9 +936,8 @@ namespace BRIRENEX.GO.Components.Pages
 
         private void initialDisplaySettings()
         {
-            // The body runs only once per component instance, so later changes to a brick's
-            // timeout are not read again. With no SetDisplaySettings brick, the defaults of 0 min
-            // and 5 sec stay.
+            // The body runs until a SetDisplaySettings brick is found, once per component
+            // instance, so later changes to a brick's timeout are not read again.
             if (!DisplaySettingsInitiated && Bricks != null)
             {
                 Brick? displaySettingsBrick = Bricks.Where(b => b.brickId == "SetDisplaySettings").FirstOrDefault();
@@ -949,8 +949,8 @@ namespace BRIRENEX.GO.Components.Pages
                     // gives 2 and 5; 59 gives 0 and 59.
                     DisplaySettingTimeoutMin = displaySettingsBrick.brickContent!.SetDisplaySettings.timeout / 60;
                     DisplaySettingTimeoutSec = displaySettingsBrick.brickContent!.SetDisplaySettings.timeout - (DisplaySettingTimeoutMin * 60);
+                    DisplaySettingsInitiated = true;
                 }
-                DisplaySettingsInitiated = true;
             }
         }
 
