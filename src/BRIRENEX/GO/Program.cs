@@ -3,10 +3,13 @@
 using BRIRENEX.GO.Components;
 
 var builder = WebApplication.CreateBuilder(args);
+// Serves the framework's files (blazor.web.js) from the build output, as the webview had them.
+builder.WebHost.UseStaticWebAssets();
 builder.Services.AddRazorComponents().AddInteractiveServerComponents();
 
 var app = builder.Build();
-app.UseStaticFiles();
+
 app.UseAntiforgery();
+app.MapStaticAssets();
 app.MapRazorComponents<App>().AddInteractiveServerRenderMode();
 app.Run();
