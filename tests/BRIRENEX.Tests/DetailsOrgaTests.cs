@@ -230,4 +230,14 @@ public class DetailsOrgaTests : IDisposable
         Assert.EndsWith("/skript", ctx.Services.GetRequiredService<NavigationManager>().Uri, StringComparison.OrdinalIgnoreCase);
         Assert.NotEmpty(BricksOperation._myScript);
     }
+
+    [Fact]
+    public async Task CheckCardShowsTheStatusOfTheGsmcKt()
+    {
+        BRIRENEX.APP.Data.Parameter.setParameter("CheckCardAddressOrga", Setup.Services + "/cms/card/check");
+        Open();
+        await Tip("Kartenstatus und Zertifikate abfragen");
+        Assert.Contains(t.Iccsn, Modal);
+        Assert.Contains("aktiv", Modal);
+    }
 }
