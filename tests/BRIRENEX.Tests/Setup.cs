@@ -27,7 +27,8 @@ public static class Setup
     [ModuleInitializer]
     public static void Init()
     {
-        Directory.CreateDirectory(Home);
+        // $HOME/.config must exist, or the program's ApplicationData folder comes back empty.
+        Directory.CreateDirectory(Path.Combine(Home, ".config"));
         Environment.SetEnvironmentVariable("HOME", Home);
         Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", null);
     }

@@ -465,11 +465,12 @@ public partial class DetailsCherry
 				action = -1;
 			}
 		}
-		ModalDialog.Open("");
-		// This dialog open runs after the catch too, so the success message replaces any read
-		// error.
-		action = 0;
-		message = $"Wireguard-Daten wurden aus {wireguardFileName} eingelesen.";
+		// A read error stays shown; only a read without error reports success.
+		if (action != -1)
+		{
+			action = 0;
+			message = $"Wireguard-Daten wurden aus {wireguardFileName} eingelesen.";
+		}
 		ModalDialog.Open("");
 	}
 	void openNTPParameter()
