@@ -1,3 +1,4 @@
+using Parameter = BRIRENEX.APP.Data.Parameter;
 using AngleSharp.Dom;
 using Bunit;
 using BRIRENEX.APP.Data;
