@@ -300,4 +300,14 @@ public class DetailsCherryTests : BunitContext
         Assert.EndsWith("/Skript", Services.GetRequiredService<NavigationManager>().Uri);
         Assert.NotEmpty(BricksOperation._myScript);
     }
+
+    [Fact]
+    public async Task CheckCardShowsTheStatusOfTheGsmcKt()
+    {
+        Parameter.setParameter("CheckCardAddress", Setup.Services + "/KMS/Checkcard");
+        var cut = Open();
+        await Click(cut, "Kartenstatus und Zertifikate abfragen");
+        Assert.Contains(T.Iccsn, Dialog(cut));
+        Assert.Contains("aktiv", Dialog(cut));
+    }
 }
