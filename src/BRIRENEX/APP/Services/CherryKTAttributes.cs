@@ -142,8 +142,7 @@ namespace BRIRENEX.APP.Services
                 if (kt.errormessage == null)
                 {
                     // The device information uses the same member names as KartenterminalAttributes.
-                    CTAPIMessage message = JsonSerializer.Deserialize<CTAPIMessage>(ctapi.GetResponseMessage());
-                    kt = JsonSerializer.Deserialize<KartenterminalAttributes>(message.payload.ToString());
+                    kt = Payload<KartenterminalAttributes>(ctapi);
                     CTAPIDeviceInformationResponse info = Payload<CTAPIDeviceInformationResponse>(ctapi);
                     kt.ipAddress ??= ipAddress;
                     kt.deviceName ??= Devicename;
@@ -249,28 +248,8 @@ namespace BRIRENEX.APP.Services
         /// </summary>
         public static async Task<CTAPIDeviceInformationResponse> getDeviceShortInfo(string ipAddress, string Devicename)
         {
-            CTAPIDeviceInformationResponse info = new CTAPIDeviceInformationResponse();
-            try
-            {
-                var (ctapi, sessionId, error) = await Login(ipAddress, Devicename);
-                if (sessionId == null)
-                {
-                    info.error = error;
-                    return info;
-                }
-                await ctapi.GetDeviceInformation(sessionId);
-                info.error = Error(ctapi);
-                if (info.error == null)
-                {
-                    info = Payload<CTAPIDeviceInformationResponse>(ctapi);
-                }
-                await ctapi.Logout(sessionId);
-            }
-            catch (Exception ex)
-            {
-                info.error = ex.Message;
-            }
-            return info;
+            return await Get<CTAPIDeviceInformationResponse>(ipAddress, Devicename, (ctapi, sessionId) => ctapi.GetDeviceInformation(sessionId))
+                ?? new CTAPIDeviceInformationResponse { error = getErrorMessage() };
         }
 
         /// <summary>
