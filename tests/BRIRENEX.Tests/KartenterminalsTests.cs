@@ -25,12 +25,12 @@ public class KartenterminalsTests : BunitContext
         Assert.Contains("nein", cherry.TextContent);
         Assert.Equal("12345678", BRIRENEX.APP.Data.Parameter.getParameter($"CardTerminal_{Setup.Cherry.Name}_Password"));
 
-        page.FindAll("tbody tr").Single(r => r.TextContent.Contains(Setup.Cherry.Name)).Click();
+        page.InvokeAsync(() => page.FindAll("tbody tr").Single(r => r.TextContent.Contains(Setup.Cherry.Name)).Click());
         page.WaitForAssertion(() => Assert.EndsWith($"detailsCherry/{Setup.Cherry.Name}/{Setup.Cherry.Ip}", Services.GetRequiredService<NavigationManager>().Uri));
-        page.FindAll("tbody tr").Single(r => r.TextContent.Contains(Setup.Orga.Name)).Click();
+        page.InvokeAsync(() => page.FindAll("tbody tr").Single(r => r.TextContent.Contains(Setup.Orga.Name)).Click());
         page.WaitForAssertion(() => Assert.EndsWith($"detailsOrga/{Setup.Orga.Name}/{Setup.Orga.Ip}", Services.GetRequiredService<NavigationManager>().Uri));
 
-        page.Find("button").Click();
+        page.InvokeAsync(() => page.Find("button").Click());
         page.WaitForAssertion(() => Assert.Equal(2, page.FindAll("tbody tr").Count), TimeSpan.FromSeconds(60));
     }
 }
