@@ -10,7 +10,6 @@ using System.Net;
 using System.Net.NetworkInformation;
 using System.Net.WebSockets;
 using System.Security.Cryptography;
-using System.Text;
 using System.Text.Json;
 using System.Text.Json.Nodes;
 
@@ -115,13 +114,13 @@ public static class CherryTerminal
                 catch (Exception) { payload = new JsonObject { ["error"] = "ParserError" }; }
             }
             string answer = type == "WsOutputResponse" ? "WsNotify" : (type.EndsWith("Request") ? type[..^7] : type) + "Response";
-            await Send(ws, new JsonObject
+            await Terminal.Send(ws, new JsonObject
             {
                 ["header"] = new JsonObject { ["msgId"] = Id(), ["inReplyToId"] = (string)header?["msgId"] },
                 ["payloadType"] = answer,
                 ["payload"] = payload
             });
-            foreach (var o in outbox) await Send(ws, o);
+            foreach (var o in outbox) await Terminal.Send(ws, o);
         }
     }
 
@@ -300,7 +299,7 @@ public static class CherryTerminal
         {
             (key, s.SmcbKey) = (s.SmcbKey, null);
         }
-        await Send(ws, Smcb(challengeId, null, null, "AuthenticateRequest", new JsonObject { ["ApiVersion"] = "02", ["Challenge"] = challenge }));
+        await Terminal.Send(ws, Smcb(challengeId, null, null, "AuthenticateRequest", new JsonObject { ["ApiVersion"] = "02", ["Challenge"] = challenge }));
         JsonObject m;
         while ((m = await Receive(ws)) != null)
         {
@@ -322,11 +321,11 @@ public static class CherryTerminal
                 if (code == 0) pinRequestId = null;
             }
             else code = 1;
-            await Send(ws, Smcb(Id(), (string)h?["MsgId"], sessionId, "Notify", new JsonObject { ["Code"] = code }));
+            await Terminal.Send(ws, Smcb(Id(), (string)h?["MsgId"], sessionId, "Notify", new JsonObject { ["Code"] = code }));
             if (type == "AuthenticateResponse" && code == 0)
             {
                 pinRequestId = Id();
-                await Send(ws, Smcb(pinRequestId, null, sessionId, "InputPinRequest", new JsonObject
+                await Terminal.Send(ws, Smcb(pinRequestId, null, sessionId, "InputPinRequest", new JsonObject
                 {
                     ["Slot"] = "1", ["Atr"] = "", ["Prompt"] = "PIN.SMC", ["Message"] = "Bitte geben Sie die PIN der SMC-B ein.", ["MessageType"] = "PinVerify",
                     ["MinLen"] = 6, ["MaxLen"] = 8, ["TimeoutFirst"] = 30, ["TimeoutOther"] = 10, ["TimeoutAll"] = 300, ["OKButton"] = true, ["CancelButton"] = true
@@ -376,23 +375,13 @@ public static class CherryTerminal
 
     static async Task<JsonObject> Receive(WebSocket ws)
     {
-        var buffer = new byte[8192];
-        using var ms = new MemoryStream();
-        WebSocketReceiveResult r;
-        do
+        string text = await Terminal.Receive(ws);
+        if (text == null)
         {
-            r = await ws.ReceiveAsync(buffer, CancellationToken.None);
-            if (r.MessageType == WebSocketMessageType.Close)
-            {
-                await ws.CloseAsync(WebSocketCloseStatus.NormalClosure, null, CancellationToken.None);
-                return null;
-            }
-            ms.Write(buffer, 0, r.Count);
-        } while (!r.EndOfMessage);
-        try { return JsonNode.Parse(ms.ToArray()) as JsonObject ?? new JsonObject(); }
+            await ws.CloseAsync(WebSocketCloseStatus.NormalClosure, null, CancellationToken.None);
+            return null;
+        }
+        try { return JsonNode.Parse(text) as JsonObject ?? new JsonObject(); }
         catch (JsonException) { return new JsonObject(); }
     }
-
-    static Task Send(WebSocket ws, JsonObject m) =>
-        ws.SendAsync(Encoding.UTF8.GetBytes(m.ToJsonString()), WebSocketMessageType.Text, true, CancellationToken.None);
 }

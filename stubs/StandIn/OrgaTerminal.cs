@@ -6,7 +6,6 @@
 // right after the client has subscribed. The terminal keeps its own IP: a static address other
 // than that is refused.
 using System.Net.WebSockets;
-using System.Text;
 using System.Text.Json;
 using System.Text.Json.Nodes;
 
@@ -167,12 +166,12 @@ public static class OrgaTerminal
         {
             while (!c.Closing)
             {
-                var text = await Receive(ws);
+                var text = await Terminal.Receive(ws);
                 if (text == null) break;
                 JsonObject reply;
                 lock (s) reply = Answer(c, text);
-                await Send(ws, reply);
-                foreach (var p in c.Push) await Send(ws, p);
+                await Terminal.Send(ws, reply);
+                foreach (var p in c.Push) await Terminal.Send(ws, p);
                 c.Push.Clear();
             }
             await ws.CloseOutputAsync(WebSocketCloseStatus.NormalClosure, null, CancellationToken.None);
@@ -439,21 +438,4 @@ public static class OrgaTerminal
             ["estimatedRebootSeconds"] = 60
         };
     }
-
-    static async Task<string> Receive(WebSocket ws)
-    {
-        var buffer = new byte[8192];
-        using var ms = new MemoryStream();
-        WebSocketReceiveResult r;
-        do
-        {
-            r = await ws.ReceiveAsync(buffer, CancellationToken.None);
-            if (r.MessageType == WebSocketMessageType.Close) return null;
-            ms.Write(buffer, 0, r.Count);
-        } while (!r.EndOfMessage);
-        return Encoding.UTF8.GetString(ms.ToArray());
-    }
-
-    static Task Send(WebSocket ws, JsonObject m) =>
-        ws.SendAsync(Encoding.UTF8.GetBytes(m.ToJsonString()), WebSocketMessageType.Text, true, CancellationToken.None);
 }

@@ -1,4 +1,7 @@
 // Stand-in: one card terminal as listed in terminals.json, with the state it keeps in memory.
+using System.Net.WebSockets;
+using System.Text;
+using System.Text.Json.Nodes;
 using System.Text.Json.Serialization;
 
 namespace StandIn;
@@ -23,4 +26,22 @@ public class Terminal
     public int Reboots { get; set; }
 
     public bool IsOrga => Kind == "ORGA";
+
+    /// <summary>One whole text message of the client, null once it closes (both kinds frame alike).</summary>
+    public static async Task<string> Receive(WebSocket ws)
+    {
+        var buffer = new byte[8192];
+        using var ms = new MemoryStream();
+        WebSocketReceiveResult r;
+        do
+        {
+            r = await ws.ReceiveAsync(buffer, CancellationToken.None);
+            if (r.MessageType == WebSocketMessageType.Close) return null;
+            ms.Write(buffer, 0, r.Count);
+        } while (!r.EndOfMessage);
+        return Encoding.UTF8.GetString(ms.ToArray());
+    }
+
+    public static Task Send(WebSocket ws, JsonObject m) =>
+        ws.SendAsync(Encoding.UTF8.GetBytes(m.ToJsonString()), WebSocketMessageType.Text, true, CancellationToken.None);
 }
