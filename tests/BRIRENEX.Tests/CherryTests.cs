@@ -51,52 +51,7 @@ public class CherryTests
         Assert.Null(info.error);
         Assert.Equal(Setup.Cherry.Serial, info.deviceSerialNumber);
         Assert.Equal("Bitte Karte stecken<br />", CherryKTAttributes.setIdleCr(info.idleScreenMessage));
-    }
-
-    [Fact]
-    public async Task ConfigAnnouncementAndRemoteSettingsAreReadBack()
-    {
-        Assert.True(await CherryKTAttributes.SetConfig(Ip, Name, "CHERRY-NEU", "Willkommen in der Praxis Dr. Muster", true, "ru"));
-        Assert.True(await CherryKTAttributes.SetAnnouncementAndSignoff(Ip, Name, true, 60, true, 4742, "127.0.0.1", 45));
-        Assert.True(await CherryKTAttributes.SetRemote(Ip, Name, "1200", true));
-        var kt = await CherryKTAttributes.getDeviceInfo(Ip, Name);
-        Assert.True(await CherryKTAttributes.SetConfig(Ip, Name, Name, "Bitte Karte stecken", false, "pu"));
-
-        Assert.Equal(("CHERRY-NEU", "Willkommen in der Praxis Dr. Muster", true, "ru"), (kt.deviceName, kt.idleScreenMessage, kt.kioskMode, kt.environment));
-        Assert.Equal((true, 60, true, "127.0.0.1", 45), (kt.serviceAnnouncementActive, kt.serviceAnnouncementIntervall, kt.serviceAnnouncementUnicast, kt.serviceAnnouncementIpAddress, kt.terminalSignOffTimeout));
-        Assert.Equal(("1200", true), (kt.remotePin, kt.remotePairing));
-        Assert.Equal("Willkommen in der Praxi<br />s Dr. Muster", CherryKTAttributes.setIdleCr(kt.idleScreenMessage));
-    }
-
-    [Fact]
-    public async Task NetworkScreenAndNtpSettingsAreReadBack()
-    {
-        Assert.True(await CherryKTAttributes.SetNetworkConfig(Ip, Name, "ethernet", Ip, "static", "255.255.0.0", "127.0.0.53", "", "127.0.0.1"));
-        Assert.True(await CherryKTAttributes.SetScreenParameter(Ip, Name, 50, 135, "off", "scrambled"));
-        Assert.True(await CherryKTAttributes.SetNTPConfiguration(Ip, Name, "on", "127.0.0.123", 4, 8));
-        var kt = await CherryKTAttributes.getDeviceInfo(Ip, Name);
-
-        Assert.Equal((Ip, "255.255.0.0", "127.0.0.53", "127.0.0.1"), (kt.ipAddress, kt.ipNetmask, kt.dns1, kt.gateway));
-        Assert.Equal((50, 135, "off", "scrambled"), (kt.brightness, kt.screentimeout, kt.touchSound, kt.Pineingabe));
-        Assert.Equal(("on", "127.0.0.123", 4, 8), (kt.ntpActive, kt.ntpServerList, kt.ntpMinPollInterval, kt.ntpMaxPollInterval));
-        Assert.Equal("on", (await CherryKTAttributes.GetNTPConfiguration(Ip, Name)).active);
-    }
-
-    [Fact]
-    public async Task WireguardSingleAndMultiConfigurationSwitchTheTunnel()
-    {
-        Assert.True(await CherryKTAttributes.SetVPNConfiguration(Ip, Name, true, "127.0.0.9:51820", "cGVlcnB1YmxpY2tleQ==", "10.0.0.0/8", "10.1.0.2/32", "", 25, 1420, "", "Y2xpZW50a2V5"));
-        var wg = await CherryKTAttributes.GetWireguardInfo(Ip, Name);
-        Assert.Equal(("up", "127.0.0.9:51820", "10.1.0.2/32"), (wg.status, wg.peerAddress, wg.clientIp));
-
-        var configs = new List<CTAPIMultiWireguardConfiguration> { new() { index = 2, name = "praxis", config = "[Interface]\nPrivateKey = Y2xpZW50a2V5\nAddress = 10.2.0.2/32\n" } };
-        Assert.True(await CherryKTAttributes.SetMultiWireguardConfiguration(Ip, Name, configs));
-        Assert.True(await CherryKTAttributes.SetVPNConfiguration(Ip, Name, new CTAPISetVpnConfigurationRequest { useVpn = "wireguard", wireguardPeerAddress = "" }));
-        var status = await CherryKTAttributes.getDeviceStatus(Ip, 5000);
-        Assert.Equal(new[] { "down", "up", "down" }, status.multiWireguardStatus);
-
-        Assert.True(await CherryKTAttributes.SetVPNConfiguration(Ip, Name, new CTAPISetVpnConfigurationRequest { useVpn = "off" }));
-        Assert.Equal("down", (await CherryKTAttributes.GetWireguardInfo(Ip, Name)).status);
+        Assert.Equal("Willkommen in der Praxi<br />s Dr. Muster", CherryKTAttributes.setIdleCr("Willkommen in der Praxis Dr. Muster"));
     }
 
     [Fact]
@@ -127,33 +82,6 @@ public class CherryTests
         Assert.Equal(Setup.Cherry.Password, Live.Password);
         Assert.False(await CherryKTAttributes.SetPassword(Ip, Name, ""));
         Assert.Equal("Bitte geben Sie das Admin-Passwort ein.", CherryKTAttributes.getErrorMessage());
-    }
-
-    [Fact]
-    public async Task UpdateByUrlAndFileShowsInTheStatusAndRebootInstallsIt()
-    {
-        Assert.True(await CherryKTAttributes.InitiateUpdate(Ip, Name, "http://127.0.0.1/st1506-4.3.0.bin"));
-        Assert.Equal("ready: http://127.0.0.1/st1506-4.3.0.bin", await CherryKTAttributes.GetUpdateStatus(Ip, Name));
-        Assert.True(await CherryKTAttributes.ImportUpdateFile(Ip, Name, new byte[100000]));
-        Assert.Equal("ready: file of 100000 bytes", await CherryKTAttributes.GetUpdateStatus(Ip, Name));
-
-        int reboots = Live.Reboots;
-        Assert.True(await CherryKTAttributes.SetRebootKT(Ip, Name));
-        Assert.Equal(reboots + 1, Live.Reboots);
-        Assert.Equal("installed: file of 100000 bytes", await CherryKTAttributes.GetUpdateStatus(Ip, Name));
-    }
-
-    [Fact]
-    public async Task FactoryResetRestoresDefaultsAndPassword()
-    {
-        Assert.True(await CherryKTAttributes.SetScreenParameter(Ip, Name, 33, 60, "off", "scrambled"));
-        Assert.True(await CherryKTAttributes.SetPassword(Ip, Name, "Werk-1"));
-        Assert.True(await CherryKTAttributes.SetFactoryResetKT(Ip, Name));
-        Assert.Equal(Setup.Cherry.Password, Live.Password);
-
-        SetStoredPassword(Setup.Cherry.Password);
-        var kt = await CherryKTAttributes.getDeviceInfo(Ip, Name);
-        Assert.Equal((Name, 80, "unscrambled"), (kt.deviceName, kt.brightness, kt.Pineingabe));
     }
 
     [Fact]

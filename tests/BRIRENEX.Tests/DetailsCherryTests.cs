@@ -14,8 +14,8 @@ namespace BRIRENEX.Tests;
 
 /// <summary>
 /// The Cherry detail page against the stand-in terminal: each job is opened on the page, confirmed
-/// in its dialog and read back from the terminal. A factory reset after each test leaves the
-/// terminal as the stand-in started it (name, IP, password, keys).
+/// in its dialog and read back from the terminal. A factory reset before and after each test
+/// gives it, and leaves, the terminal as the stand-in started it (name, IP, password, keys).
 /// </summary>
 public class DetailsCherryTests : BunitContext
 {
@@ -28,6 +28,7 @@ public class DetailsCherryTests : BunitContext
         // As the discovery stores them for a found terminal (Boarding.setParameter).
         Parameter.setParameter($"CardTerminal_{T.Name}_User", T.User, null, false, false);
         Parameter.setParameter($"CardTerminal_{T.Name}_Password", T.Password, null, false, false);
+        CherryKTAttributes.SetFactoryResetKT(T.Ip, T.Name).GetAwaiter().GetResult();
     }
 
     protected override void Dispose(bool disposing)
@@ -41,6 +42,9 @@ public class DetailsCherryTests : BunitContext
     {
         var cut = Render<DetailsCherry>(p => p.Add(x => x.sicctTerminalname, T.Name).Add(x => x.ipAddress, ip ?? T.Ip));
         cut.WaitForAssertion(() => Assert.DoesNotContain("werden abgefragt", cut.Markup), TimeSpan.FromSeconds(10));
+        // The check can pass while the renderer still ends the load; events sent before it is done
+        // would hit the old handlers and be lost.
+        cut.InvokeAsync(() => { }).GetAwaiter().GetResult();
         return cut;
     }
 

@@ -34,6 +34,9 @@ public class DetailsOrgaTests : IDisposable
     {
         cut = ctx.Render<DetailsOrga>(p => p.Add(x => x.sicctTerminalname, t.Name).Add(x => x.ipAddress, ip ?? t.Ip));
         cut.WaitForState(() => !cut.Markup.Contains("werden abgefragt"), TimeSpan.FromSeconds(10));
+        // The check can pass while the renderer still ends the load; events sent before it is done
+        // would hit the old handlers and be lost.
+        cut.InvokeAsync(() => { }).GetAwaiter().GetResult();
     }
 
     IElement Field(string label) => cut.FindAll("dt, div").First(e => e.TextContent.Trim() == label).NextElementSibling.QuerySelector("input, select, textarea");
