@@ -24,7 +24,7 @@ public static class CherryTerminal
     {
         public JsonObject Groups;
         public HashSet<string> Sessions = new();
-        public string FactoryUser, FactoryPassword, SmcbKey, PairingRequestId, Update = "idle";
+        public string FactoryName, FactoryUser, FactoryPassword, SmcbKey, PairingRequestId, Update = "idle";
         public JsonObject Ping = new() { ["status"] = "none" };
         public int PingSequence;
     }
@@ -36,7 +36,7 @@ public static class CherryTerminal
         State s;
         lock (t)
         {
-            s = (State)(t.State ??= new State { Groups = Defaults(t), FactoryUser = t.User, FactoryPassword = t.Password });
+            s = (State)(t.State ??= new State { Groups = Defaults(t), FactoryName = t.Name, FactoryUser = t.User, FactoryPassword = t.Password });
         }
         try
         {
@@ -224,8 +224,8 @@ public static class CherryTerminal
                 s.Update = s.Update.StartsWith("ready: ") ? "installed: " + s.Update[7..] : s.Update;
                 if (op == "FactoryReset")
                 {
+                    (t.Name, t.User, t.Password, s.Update) = (s.FactoryName, s.FactoryUser, s.FactoryPassword, "idle");
                     s.Groups = Defaults(t);
-                    (t.User, t.Password, s.Update) = (s.FactoryUser, s.FactoryPassword, "idle");
                 }
                 return new JsonObject();
             case "SetLoginCredentials":
@@ -265,6 +265,7 @@ public static class CherryTerminal
         if (op.StartsWith("Set") && (SetGroup.TryGetValue(op[3..], out string name) || g.ContainsKey(name = op[3..])))
         {
             foreach (var (key, value) in p) g[name][key == "interface" ? "activeInterface" : key] = value?.DeepClone();
+            t.Name = (string)info["deviceName"]; // announced over SICCT, as a renamed terminal does
             return new JsonObject();
         }
         return Error("UnknownRequest");
