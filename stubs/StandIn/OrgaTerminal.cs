@@ -20,6 +20,8 @@ public class OrgaState
     public string SmcbPin = "123456";
     public int PinAttempts = 3;
     public bool PinVerified;
+    /// <summary>When set, no Konnektor starts a PIN verification or pairing after a subscription.</summary>
+    public bool NoKonnektor;
 
     public OrgaState(Terminal t)
     {
@@ -252,7 +254,7 @@ public static class OrgaTerminal
         if (unknown.Count > 0)
             throw Invalid(unknown.Select(k => (k, "", "unbekannte Eigenschaft")));
         var props = new JsonObject();
-        foreach (var k in Topics(a).Distinct()) props[k] = c.S.Props[k].DeepClone();
+        foreach (var k in Topics(a).Distinct()) props[k] = c.S.Props[k]?.DeepClone();
         return new JsonObject { ["properties"] = props };
     }
 
@@ -331,7 +333,7 @@ public static class OrgaTerminal
     {
         var id = Guid.NewGuid().ToString();
         c.Subscriptions[id] = service;
-        c.Push.Add(new JsonObject { ["notification"] = new JsonObject { ["subscriptionId"] = id, ["service"] = service, ["event"] = new JsonObject { [eventName] = ev } } });
+        if (!c.S.NoKonnektor) c.Push.Add(new JsonObject { ["notification"] = new JsonObject { ["subscriptionId"] = id, ["service"] = service, ["event"] = new JsonObject { [eventName] = ev } } });
         return id;
     }
 

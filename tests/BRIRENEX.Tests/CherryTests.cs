@@ -119,6 +119,19 @@ public class CherryTests
     }
 
     [Fact]
+    public async Task PinWaitEndsOnlyAtThePinStageOfTheNewRequest()
+    {
+        var first = new CherrySmcbRemotePin();
+        Assert.NotNull(await first.SMCBAuthentifizierungRequest(Ip, Name, 5));
+        await first.SetSMCBPin(null, true);
+        SetStoredPassword("falsch");
+        var second = new CherrySmcbRemotePin();
+        Assert.Null(await second.SMCBAuthentifizierungRequest(Ip, Name, 5));
+        SetStoredPassword(Setup.Cherry.Password);
+        Assert.Equal("Wartezeit wurde überschritten!", await second.WaitForPinVerify(0));
+    }
+
+    [Fact]
     public async Task WrongPasswordAndUnreachableTerminalReportTheirError()
     {
         SetStoredPassword("falsch");

@@ -33,4 +33,14 @@ public class KartenterminalsTests : BunitContext
         page.InvokeAsync(() => page.Find("button").Click());
         page.WaitForAssertion(() => Assert.Equal(2, page.FindAll("tbody tr").Count), TimeSpan.FromSeconds(60));
     }
+
+    [Fact]
+    public async Task SubnetSmallerThanOneBlockIsScanned()
+    {
+        Setup.StandInRunning();
+        Boarding.DeleteCardTerminalList();
+        var found = await Boarding.CardTerminalList(Setup.Subnet.Replace(".0/24", ".0/30"), 0);
+        Assert.Equal(new[] { Setup.Orga.Ip, Setup.Cherry.Ip }, found.Select(c => c.ipAddress).OrderBy(ip => ip));
+        Boarding.DeleteCardTerminalList();
+    }
 }

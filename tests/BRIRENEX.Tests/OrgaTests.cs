@@ -41,6 +41,12 @@ public class OrgaTests
         var info = await OrgaKTAttributes.getDeviceInfo(t.Ip, t.Name, 5000);
         Assert.Equal((t.Serial, "3.9.2"), (info.vendor_serialNumber, info.sys_firmwareVersion));
         Assert.True(await OrgaKTAttributes.GetNTPParameter(t.Ip, t.Name));
+
+        var idle = Live.Props["gui_idleMessage"].DeepClone();
+        Live.Props["gui_idleMessage"] = null;
+        Assert.Null(await OrgaKTAttributes.GetIdleScreen(t.Ip, t.Name, false));
+        Assert.Null(OrgaKTAttributes.getErrorMessage());
+        Live.Props["gui_idleMessage"] = idle;
     }
 
     [Fact]
@@ -61,6 +67,18 @@ public class OrgaTests
         Assert.Equal("PIN_WRONG (Falsche PIN), Verbleibende Versuche=2", await pin.SetSMCBPin("000000", Live.SmcbIccsn, false));
         Assert.Null(pin.getErrorMessage());
         Live.PinAttempts = 3;
+    }
+
+    [Fact]
+    public async Task PinRequestThatTimesOutIsStillCancelled()
+    {
+        Live.NoKonnektor = true;
+        var pin = new OrgaSmcbRemotePin();
+        Assert.True(await pin.SMCBAuthentifizierungOpen(t.Ip, t.Name, null));
+        Assert.Null(await pin.SMCBAuthentifizierungRequest(Live.SmcbIccsn, 1));
+        Live.NoKonnektor = false;
+        Assert.Equal("Timeout der Wartezeit auf die Antwort", pin.getErrorMessage());
+        Assert.Equal("PIN-Verifikation wurde abgebrochen.", await pin.SetSMCBPin(null, Live.SmcbIccsn, true));
     }
 
     [Fact]

@@ -20,6 +20,10 @@ namespace BRIRENEX.APP.CTAPIBibliothek
         string _subProtocol;
         CancellationTokenSource _cancellationTokenReceive;
         int _timeout = 5000;
+        // Ein abgelaufener oder abgebrochener Empfang bleibt hier offen, denn den Empfang selbst
+        // abzubrechen würde die Verbindung beenden; der nächste Empfang übernimmt sein Ergebnis.
+        Task<WebSocketReceiveResult> _pendingReceive;
+        byte[] _receiveBuffer = new byte[8192];
 
         /// <summary>
         /// Aufbau einer Verbindung zum Kartenterminal. Eine vorhandene Verbindung dieser Instanz
@@ -34,6 +38,7 @@ namespace BRIRENEX.APP.CTAPIBibliothek
             _subProtocol = subProtocol;
             _responseMessage = null;
             _client?.Dispose();
+            _pendingReceive = null;
 
             CancellationTokenSource cancellationTokenSource = new CancellationTokenSource(CancelTimout);
             _client = new ClientWebSocket();
@@ -54,15 +59,18 @@ namespace BRIRENEX.APP.CTAPIBibliothek
         /// </summary>
         private async Task ReceiveAsync(int? CancelTimout = null)
         {
-            var buffer = new ArraySegment<byte>(new byte[8192]);
+            var buffer = new ArraySegment<byte>(_receiveBuffer);
             using var ms = new MemoryStream();
             try
             {
+                _cancellationTokenReceive?.Dispose();
                 _cancellationTokenReceive = new CancellationTokenSource(CancelTimout ?? _timeout);
                 WebSocketReceiveResult result;
                 do
                 {
-                    result = await _client.ReceiveAsync(buffer, _cancellationTokenReceive.Token);
+                    _pendingReceive ??= _client.ReceiveAsync(buffer, CancellationToken.None);
+                    result = await _pendingReceive.WaitAsync(_cancellationTokenReceive.Token);
+                    _pendingReceive = null;
                     ms.Write(buffer.Array, buffer.Offset, result.Count);
                 } while (!result.EndOfMessage);
                 if (result.MessageType == WebSocketMessageType.Close)

@@ -15,6 +15,10 @@ internal class OrgaCTAPIBibliothek
     string _responseMessage;
     CancellationTokenSource _cancellationTokenSMCBAuth;
     int _timeout = 5000;
+    // A receive that timed out or was cancelled stays pending here, since cancelling the receive
+    // itself would abort the socket; the next receive takes its result.
+    Task<WebSocketReceiveResult> _pendingReceive;
+    byte[] _receiveBuffer = new byte[2048];
 
     /// <summary>
     /// Aufbau einer Verbindung zum Konnektor
@@ -33,6 +37,7 @@ internal class OrgaCTAPIBibliothek
         Uri uri = new Uri(url);
 
         _client = new ClientWebSocket();
+        _pendingReceive = null;
 
         _client.Options.RemoteCertificateValidationCallback = (
             sender,
@@ -92,7 +97,7 @@ internal class OrgaCTAPIBibliothek
     /// <exception cref="Exception"></exception>
     private async Task ReceiveAsync(int? CancelTimout = null)
     {
-        var buffer = new ArraySegment<byte>(new Byte[2048]);
+        var buffer = new ArraySegment<byte>(_receiveBuffer);
 
         if (CancelTimout == null)
         {
@@ -107,10 +112,13 @@ internal class OrgaCTAPIBibliothek
 
                 do
                 {
+                    _cancellationTokenSMCBAuth?.Dispose();
                     _cancellationTokenSMCBAuth = new CancellationTokenSource(
                     new TimeSpan(0, 0, 0, 0, (int)CancelTimout)
                     );
-                    result = await _client.ReceiveAsync(buffer, _cancellationTokenSMCBAuth.Token);
+                    _pendingReceive ??= _client.ReceiveAsync(buffer, CancellationToken.None);
+                    result = await _pendingReceive.WaitAsync(_cancellationTokenSMCBAuth.Token);
+                    _pendingReceive = null;
                     ms.Write(buffer.Array, buffer.Offset, result.Count);
 
                 } while (!result.EndOfMessage);
@@ -123,7 +131,7 @@ internal class OrgaCTAPIBibliothek
                     return;
                 }
             }
-            catch (Exception)
+            catch (OperationCanceledException)
             {
                 throw new Exception("Timeout der Wartezeit auf die Antwort");
             }

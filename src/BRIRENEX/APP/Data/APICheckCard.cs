@@ -11,8 +11,8 @@ public static class APICheckCard
     static string addr = "https://kms.cherry-service.de/KMS/Checkcard";
     static string addrOrga = "https://kms.stolleundheinz.com/cms/card/check";
     /// <summary>
-    /// Shared across calls and never cleared, so after a successful lookup it still holds any
-    /// earlier error.
+    /// Shared across calls and cleared at the start of each lookup, so it holds only the last
+    /// lookup's error.
     /// </summary>
     static string _errormessage = null;
 
@@ -21,7 +21,8 @@ public static class APICheckCard
         BRIRENEX.APP.Models.ApiCheckCard retModelRaw = null;
         BRIRENEX.APP.Models.ApiCheckCardOrga retModelOrga = null;
 
-        System.Net.WebClient request = new();
+        _errormessage = null;
+        using System.Net.WebClient request = new();
         try
         {
             string param = String.Empty;
@@ -32,8 +33,8 @@ public static class APICheckCard
             {
                 param = $"{Parameter.getParameter("CheckCardAddress") ?? addr}?iccsn={iccsn}";
 
-                System.IO.Stream s = request.OpenRead(param);
-                System.IO.StreamReader sr = new System.IO.StreamReader(s);
+                using System.IO.Stream s = request.OpenRead(param);
+                using System.IO.StreamReader sr = new System.IO.StreamReader(s);
 
                 retModelRaw = JsonSerializer.Deserialize<BRIRENEX.APP.Models.ApiCheckCard>(sr.ReadToEnd());
 
@@ -44,8 +45,8 @@ public static class APICheckCard
             {
                 param = $"{Parameter.getParameter("CheckCardAddressOrga") ?? addrOrga}?user=ingenico&iccsn={iccsn}";
 
-                System.IO.Stream s = request.OpenRead(param);
-                System.IO.StreamReader sr = new System.IO.StreamReader(s);
+                using System.IO.Stream s = request.OpenRead(param);
+                using System.IO.StreamReader sr = new System.IO.StreamReader(s);
 
                 retModelOrga = JsonSerializer.Deserialize<BRIRENEX.APP.Models.ApiCheckCardOrga>(sr.ReadToEnd());
 

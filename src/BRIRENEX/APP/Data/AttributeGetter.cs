@@ -15,8 +15,8 @@ public static class AttributeGetter
         MemberInfo pi = typeof(T).GetProperty(propertyName)!;
         if (pi.GetCustomAttribute<DisplayAttribute>() != null)
         {
-            // Returns null when the attribute exists but Name is unset.
-            return pi.GetCustomAttribute<DisplayAttribute>()?.Name!;
+            // Falls back to the property name when the attribute exists but Name is unset.
+            return pi.GetCustomAttribute<DisplayAttribute>()?.Name ?? propertyName;
         }
         return propertyName;
     }

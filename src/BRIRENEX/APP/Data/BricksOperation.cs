@@ -163,6 +163,8 @@ namespace BRIRENEX.APP.Data
                 }
                 catch (Exception ex)
                 {
+                    // The old steps are gone, so the defaults offer them all again.
+                    adjustStandardScript();
                 }
             }
         }

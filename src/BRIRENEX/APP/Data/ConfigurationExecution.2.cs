@@ -12,12 +12,12 @@ public partial class ConfigurationExecution
         var browser = DependencyService.Get<IBrowserService>();
         // A new client per call with a 20-second timeout; when a browser service is registered,
         // requests go through it instead of a plain handler.
-        var http = new HttpClient(browser != null ? new BrowserMessageHandler(browser) : new HttpClientHandler());
+        using var http = new HttpClient(browser != null ? new BrowserMessageHandler(browser) : new HttpClientHandler());
         http.Timeout = TimeSpan.FromSeconds(20);
 
         var reader = new Applications.CherryReaderExecutionService(http);
         // Make reader aware of device IP for authentication (some reader firmwares expect this)
-        try { await reader.SetDeviceContextAsync(ip, null); } catch { }
+        try { await reader.SetDeviceContextAsync(ip, password); } catch { }
 
         // Split the script text into single commands separated by ';'.
         var commands = new List<string>();

@@ -358,7 +358,7 @@ namespace BRIRENEX.APP.Data
                             {
                                 try
                                 {
-                                    Ping pingSender = new Ping();
+                                    using Ping pingSender = new Ping();
                                     PingReply reply = pingSender.Send(ip, 5000);
 
                                     if (reply.Status == IPStatus.Success && reply.RoundtripTime >= 0)
@@ -394,7 +394,7 @@ namespace BRIRENEX.APP.Data
                             {
                                 try
                                 {
-                                    Ping pingSender = new Ping();
+                                    using Ping pingSender = new Ping();
                                     PingReply reply = pingSender.Send(ip, 5000);
 
                                     if (reply.Status == IPStatus.Success && reply.RoundtripTime >= 0)

@@ -33,7 +33,10 @@ public static class Parameter
     /// </summary>
     private static List<ParameterModel> _parameter = getAllParameter();
 
-    public static void storeAllParameter()
+    /// <summary>
+    /// False when the file could not be written.
+    /// </summary>
+    public static bool storeAllParameter()
     {
         try
         {
@@ -49,10 +52,11 @@ public static class Parameter
                     fs.Write(bytesConfig, 0, bytesConfig.Length);
                 }
             }
-
+            return true;
         }
         catch (Exception ex)
         {
+            return false;
         }
 
     }
@@ -199,8 +203,9 @@ public static class Parameter
             _parameter.Add(currentParameter);
             retCode = true;
         }
-        // Pass store false to batch several changes and write once afterward.
-        if (store) storeAllParameter();
+        // Pass store false to batch several changes and write once afterward. A failed write
+        // returns false.
+        if (store) retCode = storeAllParameter();
 
         return retCode;
     }
@@ -215,8 +220,8 @@ public static class Parameter
             _parameter.Remove(currentParameter);
             retCode = true;
         }
-        // The file is rewritten even when nothing was removed.
-        storeAllParameter();
+        // The file is rewritten even when nothing was removed; a failed write returns false.
+        retCode &= storeAllParameter();
 
         return retCode;
     }

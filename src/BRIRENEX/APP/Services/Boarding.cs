@@ -119,29 +119,37 @@ public  static class Boarding
         // The listener must be open and started before any unicast is sent; otherwise early
         // replies would be lost. StopUdpListener(timeout) then collects what arrived.
         CTBroadcasting.Open(myPort);
-        CTBroadcasting.StartUdpListener(foundIPAddresses);
-
-        foreach (var theIPAddress in ReplyList)
+        // The port is closed even when a send or the listener stop throws, so the next block can
+        // open it again.
+        try
         {
-            void tryBoardingTask()
-            {
-                CTBroadcasting.SendUniCast(myIpAddress, myPort, theIPAddress.Address.ToString(), kttcpport, timeout);
-            }
-            Task tsk = Task.Run(tryBoardingTask);
-            tasks.Add(tsk);
-            // Sends run in batches of unicastQueue. With 10, at most 10 sends are in flight, and a
-            // whole batch must finish before the next starts.
-            if (tasks.Count >= unicastQueue)
-            {
-                await Task.WhenAll(tasks.ToArray());
-                tasks.Clear();
-            }
-        }
+            CTBroadcasting.StartUdpListener(foundIPAddresses);
 
-        await Task.WhenAll(tasks.ToArray());
-        tasks.Clear();
-        CardterminalBCResponses.AddRange(await CTBroadcasting.StopUdpListener(timeout));
-        CTBroadcasting.Close();
+            foreach (var theIPAddress in ReplyList)
+            {
+                void tryBoardingTask()
+                {
+                    CTBroadcasting.SendUniCast(myIpAddress, myPort, theIPAddress.Address.ToString(), kttcpport, timeout);
+                }
+                Task tsk = Task.Run(tryBoardingTask);
+                tasks.Add(tsk);
+                // Sends run in batches of unicastQueue. With 10, at most 10 sends are in flight, and a
+                // whole batch must finish before the next starts.
+                if (tasks.Count >= unicastQueue)
+                {
+                    await Task.WhenAll(tasks.ToArray());
+                    tasks.Clear();
+                }
+            }
+
+            await Task.WhenAll(tasks.ToArray());
+            tasks.Clear();
+            CardterminalBCResponses.AddRange(await CTBroadcasting.StopUdpListener(timeout));
+        }
+        finally
+        {
+            CTBroadcasting.Close();
+        }
 
         foreach (var serviceDevice in CardterminalBCResponses)
         {
@@ -164,7 +172,9 @@ public  static class Boarding
                 CTAPIGetDeviceStatusResponse GetDeviceStatusResponse = await CherryKTAttributes.getDeviceStatus(theIPAddress.Address.ToString(),apitimeout);
                 if ((GetDeviceStatusResponse.ipAddress != null) && (GetDeviceStatusResponse.error == null))
                 {
-                    CardterminalBCResponses.Add(
+                    // The probes run on several pool threads at once, so the list is locked for
+                    // each Add.
+                    lock (CardterminalBCResponses) CardterminalBCResponses.Add(
                         new CardterminalBCResponse() { 
                             ipAddress = theIPAddress.Address.ToString(), 
                             macAddress = GetDeviceStatusResponse.macAddress, 
@@ -179,7 +189,7 @@ public  static class Boarding
                     OrgaCTAPIDevicePropertyList orgaGetDeviceResponse = await OrgaKTAttributes.getUdpInfo(theIPAddress.Address.ToString(), "anonymous", "",apitimeout);
                     if (orgaGetDeviceResponse.errormessage == null)
                     {
-                        CardterminalBCResponses.Add(
+                        lock (CardterminalBCResponses) CardterminalBCResponses.Add(
                             new CardterminalBCResponse()
                             {
                                 ipAddress = theIPAddress.Address.ToString(),
@@ -215,7 +225,9 @@ public  static class Boarding
         // the cached list is empty. Otherwise the cached list is returned unchanged, so
         // DeleteCardTerminalList() must run first to force a rescan. The inner catch ensures
         // Release is reached.
-        _semaphoreUDP.Wait();
+        // Waits without blocking the calling thread, so a second scan started from the UI
+        // thread can't hold up the continuations of the first.
+        await _semaphoreUDP.WaitAsync();
         if (!_ctIpaddresses.Any())
         {
             try
@@ -247,8 +259,8 @@ public  static class Boarding
                     int subnetPartCount = 256;
                     // The address list is probed in blocks of 256. For example, 1024 addresses
                     // give 4 blocks, each pinged with up to 256 requests in flight and a 500 ms
-                    // timeout.
-                    int subnetsParts = theListofIPs.Count/subnetPartCount;
+                    // timeout; a rest of fewer than 256 addresses makes one more block.
+                    int subnetsParts = (theListofIPs.Count + subnetPartCount - 1)/subnetPartCount;
                    for(int i=0;i<subnetsParts;i++)
                     {
                         List<PingReply> ReplyList = await Network.PingAsync(theListofIPs.Skip(i*subnetPartCount).Take(subnetPartCount).ToList(), subnetPartCount, 500);

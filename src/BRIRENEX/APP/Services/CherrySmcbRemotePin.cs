@@ -42,6 +42,8 @@ namespace BRIRENEX.APP.Services
         public async Task<string?> SMCBAuthentifizierungRequest(string IpAdresse, string Devicename, int waitinTimeInSec = 300)
         {
             string? eingabe = null;
+            // A new request has not reached the PIN stage yet, whatever an earlier one did.
+            _pinsemaphore = false;
 
             _ctapi = new CherryCTAPIBibliothek();
             try

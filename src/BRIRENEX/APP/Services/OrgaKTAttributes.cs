@@ -117,11 +117,11 @@ namespace BRIRENEX.APP.Services
                             // Firware-Versionsinfo
                             if (ctapideviceinfos.sys_firmwareVersion != null)
                             {
-                                // The firmware version is compared as one number made of all its
-                                // digits in order, with dots and letters dropped. Example: "3.9.1"
-                                // becomes 391, which is above 390, so the WireGuard query is sent.
-                                // "3.8.0" becomes 380, and the query is skipped.
-                                if (Convert.ToInt32(String.Join("", ctapideviceinfos.sys_firmwareVersion.Where(c => char.IsDigit(c)))) > 390)
+                                // The firmware version is compared part by part, each part being a
+                                // run of digits, with dots and letters dropped. Example: "3.9.1"
+                                // is above 3.9.0, so the WireGuard query is sent. "3.8.10" and
+                                // "3.9" are not, and the query is skipped; "4.0" is.
+                                if (new Version(String.Join(".", System.Text.RegularExpressions.Regex.Matches(ctapideviceinfos.sys_firmwareVersion, @"\d+").Select(m => m.Value).Concat(new[] { "0", "0" }).Take(4))) > new Version(3, 9, 0, 0))
                                 {
                                     await ctapi.GetWireguardInformation(ctapiresult.session.id);
                                     responseMessage = ctapi.GetResponseMessage();
@@ -422,8 +422,8 @@ namespace BRIRENEX.APP.Services
                             OrgaCTAPIDeviceProperties properties = JsonSerializer.Deserialize<OrgaCTAPIDeviceProperties>(ctapiresponse.response.result.ToString());
                             idle = properties.properties.gui_idleMessage;
                             // A missing sys_ntp_enabled counts as false, so no time or date is
-                            // appended.
-                            if (!purText)
+                            // appended. A terminal without idle text gives null.
+                            if (!purText && idle != null)
                             {
                                 // ZEILENVORSCHUB ergänzen
                                 idle = setIdleCr(idle, properties.properties.sys_ntp_enabled.GetValueOrDefault());
@@ -532,6 +532,8 @@ namespace BRIRENEX.APP.Services
                         if (ctapiresponse.failure != null)
                         {
                             _errormessage = ctapiresponse.failure.exception.ToString();
+                            // Without an upload session there is nothing to install or abort.
+                            await _ctapi.Logout(ctapiresult.session.id);
                         }
                         else if (ctapiresponse.response != null && ctapiresponse.response.result != null)
                         {
@@ -555,9 +557,10 @@ namespace BRIRENEX.APP.Services
                                     // chunks of 4096, 4096 and 1808 bytes, each Base64-encoded
                                     // before sending.
                                     byte[] fileBuf = new byte[(int)updateresponse.maxDataLength];
-                                    // The loop ends only when the terminal reports a failure or
-                                    // answers moreDataNeeded == false. The file length does not
-                                    // end it, so the terminal decides when the image is complete.
+                                    // The terminal decides when the image is complete: the loop
+                                    // ends when it reports a failure or answers moreDataNeeded ==
+                                    // false. After the empty chunk that follows the end of the
+                                    // file, or an answer without result, nothing more is sent.
                                     while (true)
                                     {
                                         var bytes = fileBuffer.Read(fileBuf, 0, fileBuf.Length);
@@ -616,7 +619,11 @@ namespace BRIRENEX.APP.Services
                                                 }
                                             }
                                         }
-
+                                        if (bytes == 0 || ctapiresponse.response?.result == null)
+                                        {
+                                            _errormessage = "Das KT hat die Übertragung der Update-Datei nicht beendet!";
+                                            break;
+                                        }
                                     }
                                 }
                             }
