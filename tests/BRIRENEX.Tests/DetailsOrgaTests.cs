@@ -149,6 +149,41 @@ public class DetailsOrgaTests : IDisposable
     }
 
     [Fact]
+    public async Task FailedWireguardQueryShowsTheErrorAndKeepsTheLoadedState()
+    {
+        Live.Props["net_vpn_client_enabled"] = true;
+        Open();
+        BRIRENEX.APP.Data.Parameter.setParameter($"CardTerminal_{t.Name}_Password", "falsch", null, false, false);
+        await Tip("Wireguard-Status auslesen und zeigen");
+        OrgaTests.Credentials(t);
+        Assert.Contains("AUTHENTICATION_FAILED", Modal);
+        Assert.True(cut.Find(".wgStatus").HasAttribute("checked"));
+        Live.Props["net_vpn_client_enabled"] = false;
+    }
+
+    [Fact]
+    public async Task FilesThatCantBeReadShowTheError()
+    {
+        var dir = Directory.CreateDirectory(Path.Combine(Setup.Home, "weg")).FullName;
+        Environment.SetEnvironmentVariable("BRIRENEX_PICK", dir);
+        Open();
+        File.WriteAllText(Path.Combine(dir, "weg.conf"), "[Interface]\n");
+        await Tip("Wireguard-Konfiguration über Konfigurationsdatei einlesen");
+        await Button("Konfigurationsdatei auswählen durch Anklicken...");
+        File.Delete(Path.Combine(dir, "weg.conf"));
+        await Button("Wireguard-Daten lesen");
+        Assert.Contains("weg.conf", Modal);
+        Assert.DoesNotContain("eingelesen", Modal);
+
+        File.WriteAllBytes(Path.Combine(dir, "weg.dfu"), new byte[10]);
+        await Tip("Firmware-Update durchführen");
+        await Button("Datei auswählen durch Anklicken...");
+        File.Delete(Path.Combine(dir, "weg.dfu"));
+        await Button("Update Download");
+        Assert.Contains("weg.dfu", Modal);
+    }
+
+    [Fact]
     public async Task PairingKeyAndAllBlocksAreDeleted()
     {
         var saved = Live.Blocks.DeepClone().AsArray();

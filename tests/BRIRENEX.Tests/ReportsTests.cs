@@ -72,7 +72,7 @@ public class ReportsTests : BunitContext
 
         cut.FindAll("button").First(b => b.TextContent.Contains("Exportieren")).Click();
         var file = Assert.Single(Directory.GetFiles(folder, "Skript-Reports-*.json"));
-        var exported = JsonSerializer.Deserialize<List<KonfigurationReport>>(System.Text.Encoding.Unicode.GetString(await File.ReadAllBytesAsync(file)));
+        var exported = JsonSerializer.Deserialize<List<KonfigurationReport>>(await File.ReadAllTextAsync(file));
         Assert.Equal(new[] { "ORGA-Empfang", "CHERRY-Labor" }, exported.Select(r => r.Kartenterminal.SICCTName));
         Assert.Equal(JsonSerializer.Serialize(KonfigurationOperation._reports), JsonSerializer.Serialize(exported));
     }

@@ -116,6 +116,22 @@ public class SkriptShowScriptTests : BunitContext
         cut.FindAll("#myscript [brickid=SetDisplaySettings] input[type=number]")[1].Change("5");
         Assert.Equal(new[] { "2", "5" }, Shown());
         Assert.Equal(125, Step("SetDisplaySettings").SetDisplaySettings.timeout);
+
+        // A copy keeps a timeout of its own.
+        cut.Find("#myscript [brickid=SetDisplaySettings] .brickcopy").Click();
+        cut.FindAll("#myscript [brickid=SetDisplaySettings] input[type=number]")[2].Change("1");
+        Assert.Equal(new[] { 125, 65 }, BricksOperation._myScript.Where(b => b.brickId == "SetDisplaySettings").Select(b => b.brickContent.SetDisplaySettings.timeout));
+    }
+
+    [Fact]
+    public void IdleStepWithoutTextIsShownAndTakesAPlaceholder()
+    {
+        var cut = Render<Skript>();
+        Fetch(cut, "SetIdle");
+        Step("SetIdle").SetIdle.idleScreenMessage = null;
+        cut.Render();
+        cut.FindAll("#myscript [brickid=SetIdle] button").First(b => b.TextContent == "Gerätename").Click();
+        Assert.Equal(".NAME.", Step("SetIdle").SetIdle.idleScreenMessage);
     }
 
     [Fact]

@@ -379,9 +379,9 @@ public partial class DetailsCherry
 	{
 		if (wireguardFile != null)
 		{
-			using StreamReader stream = new StreamReader(wireguardFile);
 			try
 			{
+				using StreamReader stream = new StreamReader(wireguardFile);
 				string fcontent = stream.ReadToEnd();
 				// With multiple configurations the raw file text goes into the selected slot
 				// unparsed; otherwise the file is parsed into a fresh single configuration.
@@ -465,8 +465,9 @@ public partial class DetailsCherry
 				action = -1;
 			}
 		}
-		// A read error stays shown; only a read without error reports success.
-		if (action != -1)
+		// A read error stays shown, and without a chosen file the dialog stays open; only a file
+		// read without error reports success.
+		if (wireguardFile != null && action != -1)
 		{
 			action = 0;
 			message = $"Wireguard-Daten wurden aus {wireguardFileName} eingelesen.";

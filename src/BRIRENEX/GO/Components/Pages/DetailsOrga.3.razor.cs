@@ -200,11 +200,9 @@ public partial class DetailsOrga
         }
         else
         {
-            // The using statement lies outside the try, so an error opening the file is not caught
-            // by the catch block below.
-            using var filestream = File.Open(updateFile, FileMode.Open, FileAccess.Read);
             try
             {
+                using var filestream = File.Open(updateFile, FileMode.Open, FileAccess.Read);
                 var fileBytes = new byte[filestream.Length];
                 // The length is cast to int, which limits this path to files under 2 GiB.
                 filestream.Read(fileBytes, 0, (int)filestream.Length);
@@ -775,16 +773,18 @@ public partial class DetailsOrga
     {
         if (!showWgShortInfo)
         {
-            (var shortinfo, kt.net_vpn_client_configuration, var enabled) = await OrgaKTAttributes.GetWireguard(kt.net_lan_ipAddr, kt.sys_terminalName);
-            // A null enabled flag is taken as a failed query. It is reset to false so that a later
-            // submit sends a defined value.
-            if (kt.net_vpn_client_enabled == null)
+            (var shortinfo, var configuration, var enabled) = await OrgaKTAttributes.GetWireguard(kt.net_lan_ipAddr, kt.sys_terminalName);
+            // A null enabled flag is taken as a failed query, and the values loaded before stay.
+            // A flag that was never loaded is set to false so that a later submit sends a defined
+            // value.
+            if (enabled == null)
             {
                 errormessage = OrgaKTAttributes.getErrorMessage();
                 action = -1;
                 ModalDialog.Open("");
-                kt.net_vpn_client_enabled = false;
+                kt.net_vpn_client_enabled ??= false;
             } else {
+                kt.net_vpn_client_configuration = configuration;
                 if (shortinfo != null && shortinfo.Length>0)
                 {
                     showWgShortInfo = !showWgShortInfo;
@@ -843,25 +843,27 @@ public partial class DetailsOrga
     {
         if (wireguardFile != null)
         {
-            using (StreamReader reader = new StreamReader(wireguardFile))
+            try
             {
-                try
+                using (StreamReader reader = new StreamReader(wireguardFile))
                 {
                     kt.net_vpn_client_configuration = reader.ReadToEnd();
                     showWgShortInfo = false;
                 }
-                catch (Exception e)
-                {
-                    errormessage = e.Message;
-                    action = -1;
-                }
+            }
+            catch (Exception e)
+            {
+                errormessage = e.Message;
+                action = -1;
             }
         }
-        // The success text below is set even when no file was chosen or reading failed. It
-        // overwrites the error state set above.
-        ModalDialog.Open("");
-        action = 0;
-        message = "Wireguard-Daten wurden aus " + wireguardFileName + " eingelesen.";
+        // A read error stays shown, and without a chosen file the dialog stays open; only a file
+        // read without error reports success.
+        if (wireguardFile != null && action != -1)
+        {
+            action = 0;
+            message = "Wireguard-Daten wurden aus " + wireguardFileName + " eingelesen.";
+        }
         ModalDialog.Open("");
     }
 

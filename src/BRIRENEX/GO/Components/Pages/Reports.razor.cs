@@ -51,16 +51,16 @@ public partial class Reports
         var fileName = "Skript-Reports-" + DateTime.Now.ToString("yyyyMMddHHmmss") + ".json";
         // Always exports every report, not just those passing the current filter.
         var configString = JsonSerializer.Serialize(KonfigurationOperation._reports, _jsonOptions);
-        // Encoding.Unicode writes UTF-16 little-endian, and GetBytes adds no byte-order mark.
-        var bytes = System.Text.Encoding.Unicode.GetBytes(configString);
+        // UTF-8 without byte-order mark, as JSON readers expect.
+        var bytes = System.Text.Encoding.UTF8.GetBytes(configString);
         using var fs = new MemoryStream(bytes);
         fs.Position = 0;
         var fileSaverResult = await FileSaver.Default.SaveAsync(Exportfolder, fileName, fs);
 
         if (fileSaverResult.IsSuccessful)
         {
-            // The next export opens at the location returned by the last successful save.
-            Exportfolder = fileSaverResult.FilePath!;
+            // The next export opens in the folder of the last successful save.
+            Exportfolder = Path.GetDirectoryName(fileSaverResult.FilePath)!;
         }
     }
 

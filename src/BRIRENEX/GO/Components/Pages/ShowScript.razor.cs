@@ -40,15 +40,12 @@ namespace BRIRENEX.GO.Components.Pages
         /// </summary>
         private string updateFileName = "Keine Datei ausgewählt";
         private string? updateFile;
-        private int DisplaySettingTimeoutMin = 0;
-        private int DisplaySettingTimeoutSec = 5;
         /// <summary>
         /// There is one flag per field for the whole component, so every SetUserAndPassword brick
         /// shows or hides its passwords together.
         /// </summary>
         private bool showOldPassword = false;
         private bool showNewPassword = false;
-        private bool DisplaySettingsInitiated = false;
 
         private const string ArrowUpIcon = """<svg xmlns="http://www.w3.org/2000/svg" width="1.2em" height="1.2em" fill="currentColor" class="bi bi-arrow-bar-up" viewBox="0 0 16 16"><path fill-rule="evenodd" d="M8 10a.5.5 0 0 0 .5-.5V3.707l2.146 2.147a.5.5 0 0 0 .708-.708l-3-3a.5.5 0 0 0-.708 0l-3 3a.5.5 0 1 0 .708.708L7.5 3.707V9.5a.5.5 0 0 0 .5.5m-7 2.5a.5.5 0 0 1 .5-.5h13a.5.5 0 0 1 0 1h-13a.5.5 0 0 1-.5-.5"></path></svg>""";
         private const string ArrowDownIcon = """<svg xmlns="http://www.w3.org/2000/svg" width="1.2em" height="1.2em" fill="currentColor" class="bi bi-arrow-bar-down" viewBox="0 0 16 16"><path fill-rule="evenodd" d="M1 3.5a.5.5 0 0 1 .5-.5h13a.5.5 0 0 1 0 1h-13a.5.5 0 0 1-.5-.5M8 6a.5.5 0 0 1 .5.5v5.793l2.146-2.147a.5.5 0 0 1 .708.708l-3 3a.5.5 0 0 1-.708 0l-3-3a.5.5 0 0 1 .708-.708L7.5 12.293V6.5A.5.5 0 0 1 8 6"></path></svg>""";
@@ -182,8 +179,11 @@ namespace BRIRENEX.GO.Components.Pages
 
                         builder.CloseElement();
                     }
-                    catch
+                    catch (Exception ex)
                     {
+                        // Elements of this brick are still open, so the render can't go on; the
+                        // error is passed on with the brick that caused it.
+                        throw new InvalidOperationException($"Der Baustein '{brick.brickDescription}' kann nicht angezeigt werden.", ex);
                     }
                 }
             }
@@ -431,7 +431,7 @@ namespace BRIRENEX.GO.Components.Pages
             // This uses Contains, not equality. The switch shows on whenever the token appears
             // anywhere, while the text box below is disabled only when the message is exactly the
             // token.
-            bool originalIdleActive = script.SetIdle.idleScreenMessage.Contains(".ORIGINAL.");
+            bool originalIdleActive = script.SetIdle.idleScreenMessage?.Contains(".ORIGINAL.") == true;
 
             builder.OpenRegion(sequence);
             builder.OpenElement(0, "div");
@@ -521,13 +521,11 @@ namespace BRIRENEX.GO.Components.Pages
         }
 
         /// <summary>
-        /// The minute and second fields belong to the whole component, not to one brick. Every
-        /// SetDisplaySettings brick that is rendered therefore gets the same sum written back. This
-        /// happens on every render, not only after an edit.
+        /// The minute and second fields show the brick's own timeout, and an edit writes the new sum
+        /// back to that brick only.
         /// </summary>
         private void RenderDisplaySettings(RenderTreeBuilder builder, int sequence, Brick brick, ScriptRequest script)
         {
-            initialDisplaySettings();
             bool screenTouchSound = script.SetDisplaySettings.touchSound == "on";
 
             builder.OpenRegion(sequence);
@@ -539,7 +537,7 @@ namespace BRIRENEX.GO.Components.Pages
             builder.AddAttribute(5, "class", "col-4 d-inline");
             // The 0 to 59 range is only a browser hint. The setter accepts any integer, and the
             // sum is stored as it stands. Example: 1 min and 90 sec store 150.
-            RenderInput(builder, 6, null, "number", "form-control bg-dark text-white text-center w-auto me-2 d-inline", DisplaySettingTimeoutMin, value => DisplaySettingTimeoutMin = value, CultureInfo.InvariantCulture, "0", "59");
+            RenderInput(builder, 6, null, "number", "form-control bg-dark text-white text-center w-auto me-2 d-inline", script.SetDisplaySettings.timeout / 60, value => script.SetDisplaySettings.timeout = value * 60 + script.SetDisplaySettings.timeout % 60, CultureInfo.InvariantCulture, "0", "59");
             builder.AddMarkupContent(7, "<span class=\"d-inline\">min</span>");
             builder.CloseElement();
             RenderLabel(builder, 8, "col-2 text-end mt-2", "Berührungston");
@@ -547,14 +545,10 @@ namespace BRIRENEX.GO.Components.Pages
             builder.AddMarkupContent(10, "<div class=\"col-3\"></div>");
             builder.OpenElement(11, "div");
             builder.AddAttribute(12, "class", "col-4 mt-2");
-            RenderInput(builder, 13, null, "number", "form-control bg-dark text-white text-center w-auto me-2 d-inline", DisplaySettingTimeoutSec, value => DisplaySettingTimeoutSec = value, CultureInfo.InvariantCulture, "0", "59");
+            RenderInput(builder, 13, null, "number", "form-control bg-dark text-white text-center w-auto me-2 d-inline", script.SetDisplaySettings.timeout % 60, value => script.SetDisplaySettings.timeout = script.SetDisplaySettings.timeout / 60 * 60 + value, CultureInfo.InvariantCulture, "0", "59");
             builder.AddMarkupContent(14, "<span class=\"d-inline\">sec</span>");
             builder.CloseElement();
             builder.CloseRegion();
-
-            // Minutes and seconds are recombined on every render. Example: 2 min and 5 sec store
-            // 125.
-            script.SetDisplaySettings.timeout = DisplaySettingTimeoutMin * 60 + DisplaySettingTimeoutSec;
         }
 
         private void RenderSoundSettings(RenderTreeBuilder builder, int sequence, ScriptRequest script)
@@ -934,26 +928,6 @@ namespace BRIRENEX.GO.Components.Pages
             }
         }
 
-        private void initialDisplaySettings()
-        {
-            // The body runs until a SetDisplaySettings brick is found, once per component
-            // instance, so later changes to a brick's timeout are not read again.
-            if (!DisplaySettingsInitiated && Bricks != null)
-            {
-                Brick? displaySettingsBrick = Bricks.Where(b => b.brickId == "SetDisplaySettings").FirstOrDefault();
-
-                if (displaySettingsBrick != null)
-                {
-                    // The stored timeout is split into whole minutes and leftover seconds, and
-                    // only the first SetDisplaySettings brick in the list seeds them. Example: 125
-                    // gives 2 and 5; 59 gives 0 and 59.
-                    DisplaySettingTimeoutMin = displaySettingsBrick.brickContent!.SetDisplaySettings.timeout / 60;
-                    DisplaySettingTimeoutSec = displaySettingsBrick.brickContent!.SetDisplaySettings.timeout - (DisplaySettingTimeoutMin * 60);
-                    DisplaySettingsInitiated = true;
-                }
-            }
-        }
-
         private void brickcopy(int index)
         {
             // A JSON round trip gives an independent copy, so edits to the copy leave the source
@@ -998,7 +972,7 @@ namespace BRIRENEX.GO.Components.Pages
             Brick idleBrick = Bricks[index];
             if (idleBrick.brickContent.SetIdle != null)
             {
-                string idleText = idleBrick.brickContent.SetIdle.idleScreenMessage;
+                string idleText = idleBrick.brickContent.SetIdle.idleScreenMessage ?? "";
                 if (idleText == ".ORIGINAL.")
                 {
                     idleText = "";
@@ -1016,7 +990,7 @@ namespace BRIRENEX.GO.Components.Pages
             Brick idleBrick = Bricks[index];
             if (idleBrick.brickContent.SetIdle != null)
             {
-                string idleText = idleBrick.brickContent.SetIdle.idleScreenMessage;
+                string idleText = idleBrick.brickContent.SetIdle.idleScreenMessage ?? "";
                 // Each placeholder is appended at most once, separated by a single space. Example:
                 // "" becomes ".NAME.", and adding the serial then gives ".NAME. .SN.".
                 if (!idleText.Contains(".NAME."))
@@ -1036,7 +1010,7 @@ namespace BRIRENEX.GO.Components.Pages
             Brick idleBrick = Bricks[index];
             if (idleBrick.brickContent.SetIdle != null)
             {
-                string idleText = idleBrick.brickContent.SetIdle.idleScreenMessage;
+                string idleText = idleBrick.brickContent.SetIdle.idleScreenMessage ?? "";
                 if (!idleText.Contains(".SN."))
                 {
                     if (idleText.Length > 0)
@@ -1053,7 +1027,7 @@ namespace BRIRENEX.GO.Components.Pages
             Brick idleBrick = Bricks[index];
             if (idleBrick.brickContent.SetIdle != null)
             {
-                string idleText = idleBrick.brickContent.SetIdle.idleScreenMessage;
+                string idleText = idleBrick.brickContent.SetIdle.idleScreenMessage ?? "";
                 if (!idleText.Contains(".IP."))
                 {
                     if (idleText.Length > 0)
@@ -1070,7 +1044,7 @@ namespace BRIRENEX.GO.Components.Pages
             Brick idleBrick = Bricks[index];
             if (idleBrick.brickContent.SetIdle != null)
             {
-                string idleText = idleBrick.brickContent.SetIdle.idleScreenMessage;
+                string idleText = idleBrick.brickContent.SetIdle.idleScreenMessage ?? "";
                 if (!idleText.Contains(".MAC."))
                 {
                     if (idleText.Length > 0)
@@ -1202,6 +1176,7 @@ namespace BRIRENEX.GO.Components.Pages
                         {
                             updateFile = null;
                             updateFileName = "Keine Datei ausgewählt";
+                            importBrick.brickContent.InitiateUpdate!.updateFile = null;
                         }
                     }
                 }
