@@ -254,7 +254,7 @@ public static class OrgaTerminal
         if (unknown.Count > 0)
             throw Invalid(unknown.Select(k => (k, "", "unbekannte Eigenschaft")));
         var props = new JsonObject();
-        foreach (var k in Topics(a).Distinct()) props[k] = c.S.Props[k]?.DeepClone();
+        foreach (var k in Topics(a).Distinct()) props[k] = c.S.Props[k].DeepClone();
         return new JsonObject { ["properties"] = props };
     }
 

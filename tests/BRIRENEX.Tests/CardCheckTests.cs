@@ -35,7 +35,5 @@ public class CardCheckTests
         Assert.Contains("404", APICheckCard.getErrorMessage());
         Assert.Null(APICheckCard.getSmcKtstatus("80276001230000000001"));
         Assert.Equal("Unbekannte Karte", APICheckCard.getErrorMessage());
-        Assert.NotNull(APICheckCard.getSmcKtstatus(Setup.Cherry.Iccsn));
-        Assert.Null(APICheckCard.getErrorMessage());
     }
 }

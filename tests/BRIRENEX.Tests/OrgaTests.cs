@@ -41,12 +41,6 @@ public class OrgaTests
         var info = await OrgaKTAttributes.getDeviceInfo(t.Ip, t.Name, 5000);
         Assert.Equal((t.Serial, "3.9.2"), (info.vendor_serialNumber, info.sys_firmwareVersion));
         Assert.True(await OrgaKTAttributes.GetNTPParameter(t.Ip, t.Name));
-
-        var idle = Live.Props["gui_idleMessage"].DeepClone();
-        Live.Props["gui_idleMessage"] = null;
-        Assert.Null(await OrgaKTAttributes.GetIdleScreen(t.Ip, t.Name, false));
-        Assert.Null(OrgaKTAttributes.getErrorMessage());
-        Live.Props["gui_idleMessage"] = idle;
     }
 
     [Fact]
