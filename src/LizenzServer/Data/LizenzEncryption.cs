@@ -1,4 +1,3 @@
-using System.Numerics;
 using System.Security.Cryptography;
 using System.Text;
 
@@ -12,13 +11,13 @@ public static class LizenzEncryption
     /// </summary>
     public static string getRSADecryptedString(string base64Text, string base64PrivateKey)
     {
-        using var rsa = System.Security.Cryptography.RSA.Create();
+        using var rsa = RSA.Create();
         var privatekeybytes = Convert.FromBase64String(base64PrivateKey);
         var textToBeDecryptedbytes = Convert.FromBase64String(base64Text);
         rsa.ImportPkcs8PrivateKey(privatekeybytes, out _);
         // PKCS#1 v1.5 padding must match what the encrypting side used.
-        var descryptedString = rsa.Decrypt(textToBeDecryptedbytes, RSAEncryptionPadding.Pkcs1);
-        return System.Text.Encoding.UTF8.GetString(descryptedString.ToArray());
+        var decryptedBytes = rsa.Decrypt(textToBeDecryptedbytes, RSAEncryptionPadding.Pkcs1);
+        return Encoding.UTF8.GetString(decryptedBytes);
     }
 
     /// <summary>
@@ -26,11 +25,11 @@ public static class LizenzEncryption
     /// </summary>
     public static string getRSAEncryptedString(string plainText, string base64PublicKey)
     {
-        using var rsa = System.Security.Cryptography.RSA.Create();
+        using var rsa = RSA.Create();
         var publickeybytes = Convert.FromBase64String(base64PublicKey);
-        var pTBytes = System.Text.Encoding.UTF8.GetBytes(plainText);
+        var plainTextBytes = Encoding.UTF8.GetBytes(plainText);
         rsa.ImportSubjectPublicKeyInfo(publickeybytes, out _);
-        var encryptedBytes = rsa.Encrypt(pTBytes, RSAEncryptionPadding.Pkcs1);
-        return Convert.ToBase64String(encryptedBytes.ToArray()); ;
+        var encryptedBytes = rsa.Encrypt(plainTextBytes, RSAEncryptionPadding.Pkcs1);
+        return Convert.ToBase64String(encryptedBytes);
     }
 }
