@@ -277,7 +277,7 @@ namespace BRIRENEX.APP.CTAPIBibliothek
 
         public async Task SetTerminalSignOff(string sessionId, int terminalSignOffTimeout)
         {
-            await Request(sessionId, "SetTerminalSignOffRequest", new CTAPISetTerminSignOffRequest { terminalSignOffTimeout = terminalSignOffTimeout });
+            await Request(sessionId, "SetTerminalSignOffRequest", new CTAPISetTerminalSignOffRequest { terminalSignOffTimeout = terminalSignOffTimeout });
         }
 
         public async Task SetRemotePin(string sessionId, CTAPISetRemotePinRequest request)
@@ -379,9 +379,9 @@ namespace BRIRENEX.APP.CTAPIBibliothek
         }
 
         /// <summary>
-        /// WireGuard-Schlüssel setzen, Antwort: CTAPISetWireguardConfiguratioResponse
+        /// WireGuard-Schlüssel setzen, Antwort: CTAPISetWireguardConfigurationResponse
         /// </summary>
-        public async Task SetWireguardConfiguration(string sessionId, CTAPISetWireguardConfiguratioRequest request)
+        public async Task SetWireguardConfiguration(string sessionId, CTAPISetWireguardConfigurationRequest request)
         {
             await Request(sessionId, "SetWireguardConfigurationRequest", request);
         }

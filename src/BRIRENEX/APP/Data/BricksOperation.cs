@@ -70,7 +70,7 @@ namespace BRIRENEX.APP.Data
                 // Poll intervals default to 6 and 10.
                 if (propertyName == nameof(scriptRequest.SetNtpConfiguration)) scriptRequest = new ScriptRequest() { SetNtpConfiguration = new CTAPISetNtpConfigurationRequest() { active = "on", serverList = Network.GetFirstHub(), minPollInterval = 6, maxPollInterval = 10 } };
                 if (propertyName == nameof(scriptRequest.SetIdle)) scriptRequest = new ScriptRequest() { SetIdle = new CTAPIDeviceNameRequest() { deviceName = "-", idleScreenMessage = "" } };
-                if (propertyName == nameof(scriptRequest.SetTerminalSignOff)) scriptRequest = new ScriptRequest() { SetTerminalSignOff = new CTAPISetTerminSignOffRequest() { terminalSignOffTimeout = 120 } };
+                if (propertyName == nameof(scriptRequest.SetTerminalSignOff)) scriptRequest = new ScriptRequest() { SetTerminalSignOff = new CTAPISetTerminalSignOffRequest() { terminalSignOffTimeout = 120 } };
                 if (propertyName == nameof(scriptRequest.SetKioskMode)) scriptRequest = new ScriptRequest() { SetKioskMode = new CTAPISetKioskModeRequest() { kioskMode = true } };
                 if (propertyName == nameof(scriptRequest.GetNetworkConfiguration)) scriptRequest = new ScriptRequest() { GetNetworkConfiguration = new CTAPIGetNetworkConfigurationRequest() { activeInterface = "ethernet" } };
                 if (propertyName == nameof(scriptRequest.SetNetworkConfiguration)) scriptRequest = new ScriptRequest() { SetNetworkConfiguration = new CTAPINetworkConfigurationRequest() { activeInterface = "ethernet" , useDhcp = true, networkMode = "Dhcp", tcpPort = 4742, udpPort = 4742} };
@@ -82,7 +82,7 @@ namespace BRIRENEX.APP.Data
                 if (propertyName == nameof(scriptRequest.SetPinEntry)) scriptRequest = new ScriptRequest() { SetPinEntry = new CTAPISetPinEntryRequest() { mode = "unscrambled"} };
                 if (propertyName == nameof(scriptRequest.GetPinEntry)) scriptRequest = new ScriptRequest() { GetPinEntry = true };
                 if (propertyName == nameof(scriptRequest.GetPairingInformation)) scriptRequest = new ScriptRequest() { GetPairingInformation = true };
-                if (propertyName == nameof(scriptRequest.DeletePairing)) scriptRequest = new ScriptRequest() { DeletePairing = new BrickDeleteParing() {  blockId = 1 } };
+                if (propertyName == nameof(scriptRequest.DeletePairing)) scriptRequest = new ScriptRequest() { DeletePairing = new BrickDeletePairing() {  blockId = 1 } };
                 if (propertyName == nameof(scriptRequest.SetRemotePin)) scriptRequest = new ScriptRequest() { SetRemotePin = new CTAPISetRemotePinRequest() { remotepin1 = "2",remotepin2 = "1",remotepin3="0",remotepin4="0"} };
                 if (propertyName == nameof(scriptRequest.SetRemoteParameter)) scriptRequest = new ScriptRequest() { SetRemoteParameter = new RemoteParameter() { remotePairing = true, remotePin = true } };
                 if (propertyName == nameof(scriptRequest.GetServiceAnnouncement)) scriptRequest = new ScriptRequest() { GetServiceAnnouncement = true };
@@ -213,7 +213,7 @@ namespace BRIRENEX.APP.Data
                     // below adds bricks only for the same combinations.
                     if (propertyName == nameof(scriptRequest.SetTerminalSignOff) && ktAttributes.GetType() == typeof(KartenterminalAttributes)) scriptRequest = new ScriptRequest()
                     {
-                        SetTerminalSignOff = new CTAPISetTerminSignOffRequest() 
+                        SetTerminalSignOff = new CTAPISetTerminalSignOffRequest() 
                         {terminalSignOffTimeout = ((KartenterminalAttributes)ktAttributes).terminalSignOffTimeout!.Value}
                     };
                     if (propertyName == nameof(scriptRequest.SetKioskMode)) scriptRequest = new ScriptRequest()

@@ -220,7 +220,7 @@ namespace BRIRENEX.APP.Models
         public string messageboxtype { get; set; }
 
     }
-    public class NetowrkConfiguation
+    public class NetworkConfiguration
     {
         public string windowname { get; set; }
         public string messagetype { get; set; }

@@ -353,12 +353,12 @@ namespace BRIRENEX.APP.Models
     }
 
 
-    public class CTAPISetTerminSignOffRequest
+    public class CTAPISetTerminalSignOffRequest
     {
         public int terminalSignOffTimeout { get; set; }
     }
 
-    public class CTAPISetTerminSignOffResponse
+    public class CTAPISetTerminalSignOffResponse
     {
         public string error { get; set; }
     }
@@ -903,20 +903,20 @@ namespace BRIRENEX.APP.Models
     /// This response and its request carry the secret keys of the tunnel. The public details are
     /// kept in CTAPIGetWireguardInformationResponse.
     /// </summary>
-    public class CTAPIGetWireguardConfiguratioResponse
+    public class CTAPIGetWireguardConfigurationResponse
     {
         public string error { get; set; }
         public string peerPresharedKey { get; set; }
         public string clientPrivateKey { get; set; }
     }
 
-    public class CTAPISetWireguardConfiguratioRequest
+    public class CTAPISetWireguardConfigurationRequest
     {
         public string peerPresharedKey { get; set; }
         public string clientPrivateKey { get; set; }
     }
 
-    public class CTAPISetWireguardConfiguratioResponse
+    public class CTAPISetWireguardConfigurationResponse
     {
         public string error { get; set; }
     }

@@ -21,7 +21,7 @@ namespace BRIRENEX.APP.Models
         [Display(Name = "Parameter abfragen der Umgebung")] public CTAPIGetSicctEnvironmentRequest? GetSicctEnvironment { get; set; }
         [Display(Name = "Setze folgende Umgebung")] public CTAPISetEnvironmentRequest? SetEnvironment { get; set; }
         [Display(Name = "Gerätename und Idle-Text setzen")] public CTAPIDeviceNameRequest? SetIdle { get; set; }
-        [Display(Name = "Terminal-Sign-Off Timeout")] public CTAPISetTerminSignOffRequest? SetTerminalSignOff { get; set; }
+        [Display(Name = "Terminal-Sign-Off Timeout")] public CTAPISetTerminalSignOffRequest? SetTerminalSignOff { get; set; }
         [Display(Name = "Kiosk-Mode")] public CTAPISetKioskModeRequest? SetKioskMode { get; set; }
         [Display(Name = "Netzwerkkonfiguration abfragen")] public CTAPIGetNetworkConfigurationRequest? GetNetworkConfiguration { get; set; }
         [Display(Name = "Netzwerkkonfiguration für Interface setzen")] public CTAPINetworkConfigurationRequest? SetNetworkConfiguration { get; set; }
@@ -35,7 +35,7 @@ namespace BRIRENEX.APP.Models
         [Display(Name = "Remote-PIN Slots setzen")] public CTAPISetRemotePinRequest? SetRemotePin { get; set; }
         [Display(Name = "Remote SMC-B PIN und Remote-Pairing")] public RemoteParameter? SetRemoteParameter { get; set; }
         [Display(Name = "Pairinginformation abfragen")] public bool? GetPairingInformation { get; set; }
-        [Display(Name = "Lösche folgenden Block")] public BrickDeleteParing? DeletePairing { get; set; }
+        [Display(Name = "Lösche folgenden Block")] public BrickDeletePairing? DeletePairing { get; set; }
         [Display(Name = "Service Announcement abfragen")] public bool? GetServiceAnnouncement { get; set; }
         [Display(Name = "Service Announcement setzen")] public CTAPIServiceAnnouncement? SetServiceAnnouncement { get; set; }
         [Display(Name = "PinPad-Information abfragen")] public bool? GetPinpadInformation { get; set; }

@@ -476,7 +476,7 @@ namespace BRIRENEX.APP.Services
             {
                 if (peerPresharedKey != null || clientPrivateKey != null)
                 {
-                    await ctapi.SetWireguardConfiguration(sessionId, new CTAPISetWireguardConfiguratioRequest { peerPresharedKey = peerPresharedKey, clientPrivateKey = clientPrivateKey });
+                    await ctapi.SetWireguardConfiguration(sessionId, new CTAPISetWireguardConfigurationRequest { peerPresharedKey = peerPresharedKey, clientPrivateKey = clientPrivateKey });
                     if (!Ok(ctapi))
                     {
                         return false;

@@ -5,7 +5,7 @@ namespace BRIRENEX.APP.Models
     /// <summary>
     /// Carries only the block id of the pairing entry to delete.
     /// </summary>
-    public class BrickDeleteParing
+    public class BrickDeletePairing
     {
         public int blockId { get; set; }
     }
