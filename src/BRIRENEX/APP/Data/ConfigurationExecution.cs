@@ -22,7 +22,7 @@ using System.Threading.Tasks;
 
 namespace BRIRENEX.APP.Data
 {
-    public class ConfigurationExecution
+    public partial class ConfigurationExecution
     {
         private readonly JsonSerializerOptions _jsonOptions;
         public SemaphoreSlim semaphoreKT;
@@ -59,7 +59,7 @@ namespace BRIRENEX.APP.Data
             {
                 if (ExceptionMessage.IsValidJson(value))
                 {
-                    value = ExceptionMessage.GetExceptionString(JsonSerializer.Deserialize<OrgaCTAPIException>(value, (JsonSerializerOptions)null));
+                    value = ExceptionMessage.GetExceptionString(JsonSerializer.Deserialize<OrgaCTAPIException>(value));
                 }
                 scriptResponse.Responses.Add(new ResponseFormat() { Field = field, Value = value });
             }
@@ -650,9 +650,6 @@ namespace BRIRENEX.APP.Data
                     ScriptResponse scriptResponse = await ExecScript(brick, kt, origIdle);
 
                     bricksResponse.Add(new BrickReport { brickOrder = brick.brickOrder, brickId = brick.brickId, brickDescription = brick.brickDescription, brickContent = scriptResponse });
-
-                    string? result = scriptResponse.Responses.Where(r => r.Field == _error).Select(r => r.Value).FirstOrDefault();
-                    string? error = scriptResponse.Responses.Where(r => r.Field == _result).Select(r => r.Value).FirstOrDefault();
                 }
 
                 DateTime endExecution = DateTime.Now;
