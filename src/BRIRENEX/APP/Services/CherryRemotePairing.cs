@@ -33,18 +33,18 @@ namespace BRIRENEX.APP.Services
             {
                 _errormessage = ex.Message;
             }
-            string? xx = _ctapi.GetResponseMessage();
-            if (xx != null)
+            string? responseMessage = _ctapi.GetResponseMessage();
+            if (responseMessage != null)
             {
-                var mm = JsonSerializer.Deserialize<CTAPIMessage>(xx);
-                var res1 = JsonSerializer.Deserialize<CTAPILoginResponse>(mm.payload.ToString());
-                if (res1.error != null)
+                var ctapiMessage = JsonSerializer.Deserialize<CTAPIMessage>(responseMessage);
+                var loginResponse = JsonSerializer.Deserialize<CTAPILoginResponse>(ctapiMessage.payload.ToString());
+                if (loginResponse.error != null)
                 {
-                    _errormessage = res1.error;
+                    _errormessage = loginResponse.error;
                 }
                 else
                 {
-                    _sessionId = res1.sessionId;
+                    _sessionId = loginResponse.sessionId;
                     res = true;
                 }
             }
@@ -79,11 +79,11 @@ namespace BRIRENEX.APP.Services
             try
             {
                 await _ctapi.SetOutputSession(_sessionId, "pairingRequest");
-                string? s1 = _ctapi.GetResponseMessage();
-                if (s1 != null)
+                string? responseMessage = _ctapi.GetResponseMessage();
+                if (responseMessage != null)
                 {
-                    var cm = JsonSerializer.Deserialize<CTAPIMessage>(s1);
-                    var setPairingResponse = JsonSerializer.Deserialize<CTAPISetPairingResponse>(cm.payload.ToString());
+                    var ctapiMessage = JsonSerializer.Deserialize<CTAPIMessage>(responseMessage);
+                    var setPairingResponse = JsonSerializer.Deserialize<CTAPISetPairingResponse>(ctapiMessage.payload.ToString());
                     if (setPairingResponse.error != null)
                     {
                         _errormessage = setPairingResponse.error;
@@ -91,15 +91,15 @@ namespace BRIRENEX.APP.Services
                     }
                     _confirmsemaphore = true;
                     await _ctapi.GetOutputRequestMessage(waitingTimeInSec * 1000);
-                    s1 = _ctapi.GetResponseMessage();
-                    if (s1 != null)
+                    responseMessage = _ctapi.GetResponseMessage();
+                    if (responseMessage != null)
                     {
-                        cm = JsonSerializer.Deserialize<CTAPIMessage>(s1);
-                        var cmp = JsonSerializer.Deserialize<CTAPIWsOutputRequest>(cm.payload.ToString());
-                        if (cmp.messageType == "pairingRequest")
+                        ctapiMessage = JsonSerializer.Deserialize<CTAPIMessage>(responseMessage);
+                        var outputRequest = JsonSerializer.Deserialize<CTAPIWsOutputRequest>(ctapiMessage.payload.ToString());
+                        if (outputRequest.messageType == "pairingRequest")
                         {
-                            _requestId = cmp.requestId;
-                            eingabe = cmp.message;
+                            _requestId = outputRequest.requestId;
+                            eingabe = outputRequest.message;
                         }
                     }
 
@@ -115,7 +115,7 @@ namespace BRIRENEX.APP.Services
         public async Task<string?> ConfirmPairing(bool cancel, int waitingTimeInSec = 30)
         {
             string? message = null;
-            string? s1 = null;
+            string? responseMessage = null;
             try
             {
                 if (cancel == true)
@@ -128,17 +128,17 @@ namespace BRIRENEX.APP.Services
                     await _ctapi.WsOutputResponse(_sessionId, _requestId, "accept");
                     message += "Pairing wurde bestätigt.";
                 }
-                s1 = _ctapi.GetResponseMessage();
-                if (s1 != null )
+                responseMessage = _ctapi.GetResponseMessage();
+                if (responseMessage != null )
                 {
-                    var cm = JsonSerializer.Deserialize<CTAPIMessage>(s1);
-                    var cmp = JsonSerializer.Deserialize<CTAPIWsNotify>(cm.payload.ToString());
-                    if (cmp.error != null)
+                    var ctapiMessage = JsonSerializer.Deserialize<CTAPIMessage>(responseMessage);
+                    var notify = JsonSerializer.Deserialize<CTAPIWsNotify>(ctapiMessage.payload.ToString());
+                    if (notify.error != null)
                     {
-                        message += " => " + cmp.error;
+                        message += " => " + notify.error;
                         return (message);
                     }
-                    message += " => " + cmp.reason;
+                    message += " => " + notify.reason;
                 }
             }
             catch (Exception ex)

@@ -39,7 +39,7 @@ namespace BRIRENEX.APP.Services
             return (i >= maxWaitInSec ? "Wartezeit wurde überschritten!" : null);
         }
 
-        public async Task<string?> SMCBAuthentifizierungRequest(string IpAdresse, string Devicename, int waitinTimeInSec = 300)
+        public async Task<string?> SMCBAuthentifizierungRequest(string IpAdresse, string Devicename, int waitingTimeInSec = 300)
         {
             string? eingabe = null;
             // A new request has not reached the PIN stage yet, whatever an earlier one did.
@@ -50,66 +50,65 @@ namespace BRIRENEX.APP.Services
             {
                 await _ctapi.CreateClient("wss://" + IpAdresse + ":443", 5000, "cobra");
                 await _ctapi.Login(Parameter.getParameter("CardTerminal_" + Devicename + "_User"), Parameter.getParameter("CardTerminal_" + Devicename + "_Password"));
-                string? xx = _ctapi.GetResponseMessage();
-                if (xx != null)
+                string? responseMessage = _ctapi.GetResponseMessage();
+                if (responseMessage != null)
                 {
-                    var mm = JsonSerializer.Deserialize<CTAPIMessage>(xx);
-                    var res = JsonSerializer.Deserialize<CTAPILoginResponse>(mm.payload.ToString());
-                    if (res.error != null)
+                    var ctapiMessage = JsonSerializer.Deserialize<CTAPIMessage>(responseMessage);
+                    var loginResponse = JsonSerializer.Deserialize<CTAPILoginResponse>(ctapiMessage.payload.ToString());
+                    if (loginResponse.error != null)
                     {
-                        _errormessage += res.error;
+                        _errormessage += loginResponse.error;
                         return (null);
                     }
-                    _sessionid = res.sessionId;
-                    await _ctapi.SmcbAuthenticationRequest(res.sessionId);
-                    xx = _ctapi.GetResponseMessage();
-                    mm = JsonSerializer.Deserialize<CTAPIMessage>(xx);
-                    var res1 = JsonSerializer.Deserialize<CTAPISmcbAuthenticationResponse>(mm.payload.ToString());
-                    if (res1.error != null)
+                    _sessionid = loginResponse.sessionId;
+                    await _ctapi.SmcbAuthenticationRequest(loginResponse.sessionId);
+                    responseMessage = _ctapi.GetResponseMessage();
+                    ctapiMessage = JsonSerializer.Deserialize<CTAPIMessage>(responseMessage);
+                    var authResponse = JsonSerializer.Deserialize<CTAPISmcbAuthenticationResponse>(ctapiMessage.payload.ToString());
+                    if (authResponse.error != null)
                     {
-                        _errormessage = res1.error;
-                        await _ctapi.Logout(res.sessionId);
+                        _errormessage = authResponse.error;
+                        await _ctapi.Logout(loginResponse.sessionId);
                         return (null);
                     }
-                    await _ctapi.Logout(res.sessionId);
+                    await _ctapi.Logout(loginResponse.sessionId);
 
                     await _ctapi.CreateClient("wss://" + IpAdresse + ":443", 30000, "cobra-smcb");
                     await _ctapi.GetSmcbAuthenticationRequestChallenge();
-                    xx = _ctapi.GetResponseMessage();
-                    if (xx != null)
+                    responseMessage = _ctapi.GetResponseMessage();
+                    if (responseMessage != null)
                     {
-                        mm = JsonSerializer.Deserialize<CTAPIMessage>(xx);
-                        if (mm.Payload != null)
+                        ctapiMessage = JsonSerializer.Deserialize<CTAPIMessage>(responseMessage);
+                        if (ctapiMessage.Payload != null)
                         {
-                            var ress = JsonSerializer.Deserialize<CTAPISmcbAuthenticationRequestChallenge>(mm.Payload.ToString());
-                            if (ress.Challenge != null)
+                            var challenge = JsonSerializer.Deserialize<CTAPISmcbAuthenticationRequestChallenge>(ctapiMessage.Payload.ToString());
+                            if (challenge.Challenge != null)
                             {
-                                string? cmacStr = APICMAC.AESCMAC(res1.key
-                                    , ress.Challenge);
-                                await _ctapi.GetSmcbAuthenticationResponseChallenge(mm.Header.MsgId, cmacStr);
-                                xx = _ctapi.GetResponseMessage();
-                                mm = JsonSerializer.Deserialize<CTAPIMessage>(xx);
-                                var mdmc = JsonSerializer.Deserialize<CTAPISmcbNotify>(mm.Payload.ToString());
-                                if (mdmc.Code == 0)
+                                string? cmacStr = APICMAC.AESCMAC(authResponse.key
+                                    , challenge.Challenge);
+                                await _ctapi.GetSmcbAuthenticationResponseChallenge(ctapiMessage.Header.MsgId, cmacStr);
+                                responseMessage = _ctapi.GetResponseMessage();
+                                ctapiMessage = JsonSerializer.Deserialize<CTAPIMessage>(responseMessage);
+                                var notify = JsonSerializer.Deserialize<CTAPISmcbNotify>(ctapiMessage.Payload.ToString());
+                                if (notify.Code == 0)
                                 {
-                                    string sId = mm.Header.SessionId;
-                                    _sessionid = sId;
+                                    _sessionid = ctapiMessage.Header.SessionId;
                                     _pinsemaphore = true;
                                     
-                                    await _ctapi.GetOutputRequestMessage(waitinTimeInSec * 1000);
+                                    await _ctapi.GetOutputRequestMessage(waitingTimeInSec * 1000);
                                  
-                                    xx = _ctapi.GetResponseMessage();
-                                    if (xx != null)
+                                    responseMessage = _ctapi.GetResponseMessage();
+                                    if (responseMessage != null)
                                     {
-                                        mm = JsonSerializer.Deserialize<CTAPIMessage>(xx);
-                                        var ctapiInputPinRequest = JsonSerializer.Deserialize<CTAPIInputPinRequest>(mm.Payload.ToString());
+                                        ctapiMessage = JsonSerializer.Deserialize<CTAPIMessage>(responseMessage);
+                                        var ctapiInputPinRequest = JsonSerializer.Deserialize<CTAPIInputPinRequest>(ctapiMessage.Payload.ToString());
                                         eingabe = ctapiInputPinRequest.Message;
-                                        _msgid = mm.Header.MsgId;
+                                        _msgid = ctapiMessage.Header.MsgId;
                                     }
                                 }
                                 else
                                 {
-                                    _errormessage += "Code=" + _ctapi.GetNotifyMessage(mdmc.Code);
+                                    _errormessage += "Code=" + _ctapi.GetNotifyMessage(notify.Code);
                                 }
                             }
                         }
@@ -143,10 +142,10 @@ namespace BRIRENEX.APP.Services
                 };
 
                 await _ctapi.InputPinResponse(_sessionid, _msgid, ctapiInputPinResponse);
-                string? s1 = _ctapi.GetResponseMessage();
-                var mm = JsonSerializer.Deserialize<CTAPIMessage>(s1);
-                var ress = JsonSerializer.Deserialize<CTAPISmcbNotify>(mm.Payload.ToString());
-                if (ress.Code == 0)
+                string? responseMessage = _ctapi.GetResponseMessage();
+                var ctapiMessage = JsonSerializer.Deserialize<CTAPIMessage>(responseMessage);
+                var notify = JsonSerializer.Deserialize<CTAPISmcbNotify>(ctapiMessage.Payload.ToString());
+                if (notify.Code == 0)
                 {
                     if (cancel == true)
                     {
@@ -159,7 +158,7 @@ namespace BRIRENEX.APP.Services
                 }
                 else
                 {
-                    message += "Code=" + _ctapi.GetNotifyMessage(ress.Code);
+                    message += "Code=" + _ctapi.GetNotifyMessage(notify.Code);
                 }
                 await _ctapi.Logout(_sessionid);
             }
