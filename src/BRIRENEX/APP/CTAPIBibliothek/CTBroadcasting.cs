@@ -28,7 +28,7 @@ namespace BRIRENEX.APP.CTAPIBibliothek
         public static byte[] getCTBroadcastingMessage(System.Net.IPAddress ownIPAddress, ushort ownPort = 4742)
         {
 
-            var ipaLength = ownIPAddress.GetAddressBytes();
+            var ipAddressBytes = ownIPAddress.GetAddressBytes();
 
 
 
@@ -51,7 +51,7 @@ namespace BRIRENEX.APP.CTAPIBibliothek
             };
 
 
-            foreach (byte b in ipaLength)
+            foreach (byte b in ipAddressBytes)
             {
                 daten.Add(b);
             }
@@ -134,13 +134,13 @@ namespace BRIRENEX.APP.CTAPIBibliothek
             return i;
         }
 
-        public static void SendUniCast(IPAddress ownIPAddress, int ownTcpPort, string bcAddress, int ktTcpPort, int timeout)
+        public static void SendUniCast(IPAddress ownIPAddress, int ownTcpPort, string ipAddress, int ktTcpPort, int timeout)
         {
             // Geben Sie die Broadcast-Adresse und den Port an
 
             _udpClient.Client.SendTimeout = timeout;
 
-            IPEndPoint ktEndPoint = new IPEndPoint(IPAddress.Parse(bcAddress), ktTcpPort);
+            IPEndPoint ktEndPoint = new IPEndPoint(IPAddress.Parse(ipAddress), ktTcpPort);
             byte[] data = getCTBroadcastingMessage(ownIPAddress, (ushort)ownTcpPort);
             _udpClient.Send(data, data.Length, ktEndPoint);
 

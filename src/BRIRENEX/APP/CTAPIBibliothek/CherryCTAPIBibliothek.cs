@@ -30,17 +30,17 @@ namespace BRIRENEX.APP.CTAPIBibliothek
         /// wird vorher geschlossen.
         /// </summary>
         /// <param name="url">Adresse des Kartenterminals</param>
-        /// <param name="CancelTimout">max.: Antwortzeit auf die Kommunikationsanfrage</param>
+        /// <param name="CancelTimeout">max.: Antwortzeit auf die Kommunikationsanfrage</param>
         /// <param name="subProtocol">"cobra" (Verwaltung) oder "cobra-smcb" (Remote-PIN SMC-B)</param>
-        public async Task CreateClient(string url, int CancelTimout = 5000, string subProtocol = "cobra")
+        public async Task CreateClient(string url, int CancelTimeout = 5000, string subProtocol = "cobra")
         {
-            _timeout = CancelTimout;
+            _timeout = CancelTimeout;
             _subProtocol = subProtocol;
             _responseMessage = null;
             _client?.Dispose();
             _pendingReceive = null;
 
-            CancellationTokenSource cancellationTokenSource = new CancellationTokenSource(CancelTimout);
+            CancellationTokenSource cancellationTokenSource = new CancellationTokenSource(CancelTimeout);
             _client = new ClientWebSocket();
             _client.Options.AddSubProtocol(subProtocol);
             _client.Options.RemoteCertificateValidationCallback = (sender, certificate, chain, policyErrors) => true;
@@ -57,14 +57,14 @@ namespace BRIRENEX.APP.CTAPIBibliothek
         /// <summary>
         /// Nachricht vom Kartenterminal empfangen, Ergebnis in _responseMessage.
         /// </summary>
-        private async Task ReceiveAsync(int? CancelTimout = null)
+        private async Task ReceiveAsync(int? CancelTimeout = null)
         {
             var buffer = new ArraySegment<byte>(_receiveBuffer);
             using var ms = new MemoryStream();
             try
             {
                 _cancellationTokenReceive?.Dispose();
-                _cancellationTokenReceive = new CancellationTokenSource(CancelTimout ?? _timeout);
+                _cancellationTokenReceive = new CancellationTokenSource(CancelTimeout ?? _timeout);
                 WebSocketReceiveResult result;
                 do
                 {

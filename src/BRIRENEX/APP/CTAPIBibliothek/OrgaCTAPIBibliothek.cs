@@ -13,7 +13,7 @@ internal class OrgaCTAPIBibliothek
     private JsonSerializerOptions _options = new JsonSerializerOptions();
     string _uuid;
     string _responseMessage;
-    CancellationTokenSource _cancellationTokenSMCBAuth;
+    CancellationTokenSource _cancellationTokenReceive;
     int _timeout = 5000;
     // A receive that timed out or was cancelled stays pending here, since cancelling the receive
     // itself would abort the socket; the next receive takes its result.
@@ -24,14 +24,14 @@ internal class OrgaCTAPIBibliothek
     /// Aufbau einer Verbindung zum Konnektor
     /// </summary>
     /// <param name="url">Adresse des Konnektors</param>
-    /// <param name="CancelTimout">max.: Antwortzeit auf die Kommunikationsanfrage</param>
+    /// <param name="CancelTimeout">max.: Antwortzeit auf die Kommunikationsanfrage</param>
     /// <returns></returns>
-    public async Task CreateClient(string url, int CancelTimout = 5000)
+    public async Task CreateClient(string url, int CancelTimeout = 5000)
     {
-        _timeout = CancelTimout;
+        _timeout = CancelTimeout;
 
         CancellationTokenSource cancellationTokenSource = new CancellationTokenSource(
-            new TimeSpan(0, 0, 0, 0, CancelTimout)
+            new TimeSpan(0, 0, 0, 0, CancelTimeout)
         );
 
         Uri uri = new Uri(url);
@@ -92,16 +92,16 @@ internal class OrgaCTAPIBibliothek
     /// Nachricht vom Konnektor Asynchron empfangen.
     /// Ergebnis wird in der Variable _responseMessage gespeichert
     /// </summary>
-    /// <param name="CancelTimout">max.: Antwortzeit auf die Kommunikationsanfrage</param>
+    /// <param name="CancelTimeout">max.: Antwortzeit auf die Kommunikationsanfrage</param>
     /// <returns></returns>
     /// <exception cref="Exception"></exception>
-    private async Task ReceiveAsync(int? CancelTimout = null)
+    private async Task ReceiveAsync(int? CancelTimeout = null)
     {
         var buffer = new ArraySegment<byte>(_receiveBuffer);
 
-        if (CancelTimout == null)
+        if (CancelTimeout == null)
         {
-            CancelTimout = _timeout;
+            CancelTimeout = _timeout;
         }
 
         using (var ms = new MemoryStream())
@@ -112,12 +112,12 @@ internal class OrgaCTAPIBibliothek
 
                 do
                 {
-                    _cancellationTokenSMCBAuth?.Dispose();
-                    _cancellationTokenSMCBAuth = new CancellationTokenSource(
-                    new TimeSpan(0, 0, 0, 0, (int)CancelTimout)
+                    _cancellationTokenReceive?.Dispose();
+                    _cancellationTokenReceive = new CancellationTokenSource(
+                    new TimeSpan(0, 0, 0, 0, (int)CancelTimeout)
                     );
                     _pendingReceive ??= _client.ReceiveAsync(buffer, CancellationToken.None);
-                    result = await _pendingReceive.WaitAsync(_cancellationTokenSMCBAuth.Token);
+                    result = await _pendingReceive.WaitAsync(_cancellationTokenReceive.Token);
                     _pendingReceive = null;
                     ms.Write(buffer.Array, buffer.Offset, result.Count);
 
@@ -154,7 +154,7 @@ internal class OrgaCTAPIBibliothek
     /// </summary>
     public void CancelOutputRequestMessage()
     {
-        _cancellationTokenSMCBAuth?.Cancel();
+        _cancellationTokenReceive?.Cancel();
     }
     /// <summary>
     /// Rückgabe der letzten Konnektor Antwortmeldung als JSON
@@ -194,7 +194,7 @@ internal class OrgaCTAPIBibliothek
     /// <returns></returns>
     public async Task Login(string username, string password)
     {
-        var responsemodel = new OrgaCTAPIRequestModel
+        var requestModel = new OrgaCTAPIRequestModel
         {
             request = new OrgaCTAPIRequest
             {
@@ -206,7 +206,7 @@ internal class OrgaCTAPIBibliothek
                 }
             }
         };
-        string request = JsonSerializer.Serialize(responsemodel, _options);
+        string request = JsonSerializer.Serialize(requestModel, _options);
 
         await SendAsync(request);
 
@@ -220,7 +220,7 @@ internal class OrgaCTAPIBibliothek
     /// <returns></returns>
     public async Task Logout(string sessionId)
     {
-        var responsemodel = new OrgaCTAPIRequestModel
+        var requestModel = new OrgaCTAPIRequestModel
         {
             request = new OrgaCTAPIRequest
             {
@@ -232,7 +232,7 @@ internal class OrgaCTAPIBibliothek
                 }
             }
         };
-        string request = JsonSerializer.Serialize(responsemodel, _options);
+        string request = JsonSerializer.Serialize(requestModel, _options);
 
         await SendAsync(request);
 
@@ -247,7 +247,7 @@ internal class OrgaCTAPIBibliothek
     /// <returns></returns>
     public async Task keepAlive(string sessionId)
     {
-        var responsemodel = new OrgaCTAPIRequestModel
+        var requestModel = new OrgaCTAPIRequestModel
         {
             request = new OrgaCTAPIRequest
             {
@@ -262,7 +262,7 @@ internal class OrgaCTAPIBibliothek
                 }
             }
         };
-        string request = JsonSerializer.Serialize(responsemodel, _options);
+        string request = JsonSerializer.Serialize(requestModel, _options);
 
         await SendAsync(request);
 
@@ -278,7 +278,7 @@ internal class OrgaCTAPIBibliothek
     /// <returns></returns>
     public async Task Reboot(string sessionId)
     {
-        var responsemodel = new OrgaCTAPIRequestModel
+        var requestModel = new OrgaCTAPIRequestModel
         {
             request = new OrgaCTAPIRequest
             {
@@ -293,7 +293,7 @@ internal class OrgaCTAPIBibliothek
                 }
             }
         };
-        string request = JsonSerializer.Serialize(responsemodel, _options);
+        string request = JsonSerializer.Serialize(requestModel, _options);
 
         await SendAsync(request);
 
@@ -399,7 +399,7 @@ internal class OrgaCTAPIBibliothek
             "sys_locale_timeZone"
         };
 
-        var responsemodel = new OrgaCTAPIRequestModel
+        var requestModel = new OrgaCTAPIRequestModel
         {
             request = new OrgaCTAPIRequest
             {
@@ -415,7 +415,7 @@ internal class OrgaCTAPIBibliothek
                 }
             }
         };
-        string request = JsonSerializer.Serialize(responsemodel, _options);
+        string request = JsonSerializer.Serialize(requestModel, _options);
 
         await SendAsync(request);
 
@@ -443,7 +443,7 @@ internal class OrgaCTAPIBibliothek
             "vendor_hardwareVersion"
         };
 
-        var responsemodel = new OrgaCTAPIRequestModel
+        var requestModel = new OrgaCTAPIRequestModel
         {
             request = new OrgaCTAPIRequest
             {
@@ -459,7 +459,7 @@ internal class OrgaCTAPIBibliothek
                 }
             }
         };
-        string request = JsonSerializer.Serialize(responsemodel, _options);
+        string request = JsonSerializer.Serialize(requestModel, _options);
 
         await SendAsync(request);
 
@@ -497,7 +497,7 @@ internal class OrgaCTAPIBibliothek
             "card_slot4_status"
         };
 
-        var responsemodel = new OrgaCTAPIRequestModel
+        var requestModel = new OrgaCTAPIRequestModel
         {
             request = new OrgaCTAPIRequest
             {
@@ -513,7 +513,7 @@ internal class OrgaCTAPIBibliothek
                 }
             }
         };
-        string request = JsonSerializer.Serialize(responsemodel, _options);
+        string request = JsonSerializer.Serialize(requestModel, _options);
 
         await SendAsync(request);
 
@@ -552,7 +552,7 @@ internal class OrgaCTAPIBibliothek
             "card_smkt_aut2Type"
         };
 
-        var responsemodel = new OrgaCTAPIRequestModel
+        var requestModel = new OrgaCTAPIRequestModel
         {
             request = new OrgaCTAPIRequest
             {
@@ -568,7 +568,7 @@ internal class OrgaCTAPIBibliothek
                 }
             }
         };
-        string request = JsonSerializer.Serialize(responsemodel, _options);
+        string request = JsonSerializer.Serialize(requestModel, _options);
 
 
         await SendAsync(request);
@@ -588,7 +588,7 @@ internal class OrgaCTAPIBibliothek
     {
         var returnSettings = new List<string> { "gui_idleMessage", "gui_smkt_expirationWarningEnabled", "sys_ntp_enabled" };
 
-        var responsemodel = new OrgaCTAPIRequestModel
+        var requestModel = new OrgaCTAPIRequestModel
         {
             request = new OrgaCTAPIRequest
             {
@@ -604,7 +604,7 @@ internal class OrgaCTAPIBibliothek
                 }
             }
         };
-        string request = JsonSerializer.Serialize(responsemodel, _options);
+        string request = JsonSerializer.Serialize(requestModel, _options);
 
         await SendAsync(request);
 
@@ -623,7 +623,7 @@ internal class OrgaCTAPIBibliothek
     /// <returns></returns>
     public async Task SetIdleScreen(string sessionId, string idleScreenMessage, bool smcktExpirationWarningEnabled = true)
     {
-        var responsemodel = new OrgaCTAPIRequestModel
+        var requestModel = new OrgaCTAPIRequestModel
         {
             request = new OrgaCTAPIRequest
             {
@@ -643,7 +643,7 @@ internal class OrgaCTAPIBibliothek
                 }
             }
         };
-        string request = JsonSerializer.Serialize(responsemodel, _options);
+        string request = JsonSerializer.Serialize(requestModel, _options);
 
         await SendAsync(request);
 
@@ -674,7 +674,7 @@ internal class OrgaCTAPIBibliothek
         string tls_caList
     )
     {
-        var responsemodel = new OrgaCTAPIRequestModel
+        var requestModel = new OrgaCTAPIRequestModel
         {
             request = new OrgaCTAPIRequest
             {
@@ -698,7 +698,7 @@ internal class OrgaCTAPIBibliothek
                 }
             }
         };
-        string request = JsonSerializer.Serialize(responsemodel, _options);
+        string request = JsonSerializer.Serialize(requestModel, _options);
 
         await SendAsync(request);
 
@@ -727,7 +727,7 @@ internal class OrgaCTAPIBibliothek
             "sicct_udpPort"
         };
 
-        var responsemodel = new OrgaCTAPIRequestModel
+        var requestModel = new OrgaCTAPIRequestModel
         {
             request = new OrgaCTAPIRequest
             {
@@ -743,7 +743,7 @@ internal class OrgaCTAPIBibliothek
                 }
             }
         };
-        string request = JsonSerializer.Serialize(responsemodel, _options);
+        string request = JsonSerializer.Serialize(requestModel, _options);
 
         await SendAsync(request);
 
@@ -772,10 +772,10 @@ internal class OrgaCTAPIBibliothek
         string gateway
     )
     {
-        OrgaCTAPIRequestModel responsemodel = new OrgaCTAPIRequestModel();
+        OrgaCTAPIRequestModel requestModel;
         if (dhcp)
         {
-            responsemodel = new OrgaCTAPIRequestModel
+            requestModel = new OrgaCTAPIRequestModel
             {
                 request = new OrgaCTAPIRequest
                 {
@@ -798,7 +798,7 @@ internal class OrgaCTAPIBibliothek
         }
         else
         {
-            responsemodel = new OrgaCTAPIRequestModel
+            requestModel = new OrgaCTAPIRequestModel
             {
                 request = new OrgaCTAPIRequest
                 {
@@ -823,7 +823,7 @@ internal class OrgaCTAPIBibliothek
                 }
             };
         }
-        string request = JsonSerializer.Serialize(responsemodel, _options);
+        string request = JsonSerializer.Serialize(requestModel, _options);
 
         await SendAsync(request);
 
@@ -856,7 +856,7 @@ internal class OrgaCTAPIBibliothek
         int tls_acceptTimeoutSec
     )
     {
-        var responsemodel = new OrgaCTAPIRequestModel
+        var requestModel = new OrgaCTAPIRequestModel
         {
             request = new OrgaCTAPIRequest
             {
@@ -881,7 +881,7 @@ internal class OrgaCTAPIBibliothek
                 }
             }
         };
-        string request = JsonSerializer.Serialize(responsemodel, _options);
+        string request = JsonSerializer.Serialize(requestModel, _options);
 
         await SendAsync(request);
 
@@ -908,7 +908,7 @@ internal class OrgaCTAPIBibliothek
         int keepAliveTimeoutSec
     )
     {
-        var responsemodel = new OrgaCTAPIRequestModel
+        var requestModel = new OrgaCTAPIRequestModel
         {
             request = new OrgaCTAPIRequest
             {
@@ -930,7 +930,7 @@ internal class OrgaCTAPIBibliothek
                 }
             }
         };
-        string request = JsonSerializer.Serialize(responsemodel, _options);
+        string request = JsonSerializer.Serialize(requestModel, _options);
 
         await SendAsync(request);
 
@@ -959,7 +959,7 @@ internal class OrgaCTAPIBibliothek
         int sound_pinNoiseVolume
     )
     {
-        var responsemodel = new OrgaCTAPIRequestModel
+        var requestModel = new OrgaCTAPIRequestModel
         {
             request = new OrgaCTAPIRequest
             {
@@ -982,7 +982,7 @@ internal class OrgaCTAPIBibliothek
                 }
             }
         };
-        string request = JsonSerializer.Serialize(responsemodel, _options);
+        string request = JsonSerializer.Serialize(requestModel, _options);
 
         await SendAsync(request);
 
@@ -1006,7 +1006,7 @@ internal class OrgaCTAPIBibliothek
             "sicct_ipAddrUnicast"
         };
 
-        var responsemodel = new OrgaCTAPIRequestModel
+        var requestModel = new OrgaCTAPIRequestModel
         {
             request = new OrgaCTAPIRequest
             {
@@ -1022,7 +1022,7 @@ internal class OrgaCTAPIBibliothek
                 }
             }
         };
-        string request = JsonSerializer.Serialize(responsemodel, _options);
+        string request = JsonSerializer.Serialize(requestModel, _options);
 
         await SendAsync(request);
 
@@ -1047,7 +1047,7 @@ internal class OrgaCTAPIBibliothek
         string sicct_ipAddrUnicast
     )
     {
-        var responsemodel = new OrgaCTAPIRequestModel
+        var requestModel = new OrgaCTAPIRequestModel
         {
             request = new OrgaCTAPIRequest
             {
@@ -1068,7 +1068,7 @@ internal class OrgaCTAPIBibliothek
                 }
             }
         };
-        string request = JsonSerializer.Serialize(responsemodel, _options);
+        string request = JsonSerializer.Serialize(requestModel, _options);
 
         await SendAsync(request);
 
@@ -1089,7 +1089,7 @@ internal class OrgaCTAPIBibliothek
         bool rmi_smcb_pinEnabled
     )
     {
-        var responsemodel = new OrgaCTAPIRequestModel
+        var requestModel = new OrgaCTAPIRequestModel
         {
             request = new OrgaCTAPIRequest
             {
@@ -1108,7 +1108,7 @@ internal class OrgaCTAPIBibliothek
                 }
             }
         };
-        string request = JsonSerializer.Serialize(responsemodel, _options);
+        string request = JsonSerializer.Serialize(requestModel, _options);
 
         await SendAsync(request);
 
@@ -1132,7 +1132,7 @@ internal class OrgaCTAPIBibliothek
             "sys_locale_timeZone"
         };
 
-        var responsemodel = new OrgaCTAPIRequestModel
+        var requestModel = new OrgaCTAPIRequestModel
         {
             request = new OrgaCTAPIRequest
             {
@@ -1148,7 +1148,7 @@ internal class OrgaCTAPIBibliothek
                 }
             }
         };
-        string request = JsonSerializer.Serialize(responsemodel, _options);
+        string request = JsonSerializer.Serialize(requestModel, _options);
 
         await SendAsync(request);
 
@@ -1173,7 +1173,7 @@ internal class OrgaCTAPIBibliothek
         string sys_locale_timeZone
     )
     {
-        var responsemodel = new OrgaCTAPIRequestModel
+        var requestModel = new OrgaCTAPIRequestModel
         {
             request = new OrgaCTAPIRequest
             {
@@ -1194,7 +1194,7 @@ internal class OrgaCTAPIBibliothek
                 }
             }
         };
-        string request = JsonSerializer.Serialize(responsemodel, _options);
+        string request = JsonSerializer.Serialize(requestModel, _options);
 
         await SendAsync(request);
 
@@ -1215,7 +1215,7 @@ internal class OrgaCTAPIBibliothek
         bool kioskModeEnabled
     )
     {
-        var responsemodel = new OrgaCTAPIRequestModel
+        var requestModel = new OrgaCTAPIRequestModel
         {
             request = new OrgaCTAPIRequest
             {
@@ -1234,7 +1234,7 @@ internal class OrgaCTAPIBibliothek
                 }
             }
         };
-        string request = JsonSerializer.Serialize(responsemodel, _options);
+        string request = JsonSerializer.Serialize(requestModel, _options);
 
         await SendAsync(request);
 
@@ -1256,7 +1256,7 @@ internal class OrgaCTAPIBibliothek
         string environment
     )
     {
-        var responsemodel = new OrgaCTAPIRequestModel
+        var requestModel = new OrgaCTAPIRequestModel
         {
             request = new OrgaCTAPIRequest
             {
@@ -1275,7 +1275,7 @@ internal class OrgaCTAPIBibliothek
                 }
             }
         };
-        string request = JsonSerializer.Serialize(responsemodel, _options);
+        string request = JsonSerializer.Serialize(requestModel, _options);
 
         await SendAsync(request);
 
@@ -1327,7 +1327,7 @@ internal class OrgaCTAPIBibliothek
             });
         }
 
-        var responsemodel = new OrgaCTAPIRequestModel
+        var requestModel = new OrgaCTAPIRequestModel
         {
             request = new OrgaCTAPIRequest
             {
@@ -1343,7 +1343,7 @@ internal class OrgaCTAPIBibliothek
                 }
             }
         };
-        string request = JsonSerializer.Serialize(responsemodel, _options);
+        string request = JsonSerializer.Serialize(requestModel, _options);
 
         await SendAsync(request);
 
@@ -1376,7 +1376,7 @@ internal class OrgaCTAPIBibliothek
             "card_smkt_rpsCxd",
         };
 
-        var responsemodel = new OrgaCTAPIRequestModel
+        var requestModel = new OrgaCTAPIRequestModel
         {
             request = new OrgaCTAPIRequest
             {
@@ -1392,7 +1392,7 @@ internal class OrgaCTAPIBibliothek
                 }
             }
         };
-        string request = JsonSerializer.Serialize(responsemodel, _options);
+        string request = JsonSerializer.Serialize(requestModel, _options);
 
         await SendAsync(request);
 
@@ -1409,7 +1409,7 @@ internal class OrgaCTAPIBibliothek
     /// <returns></returns>
     public async Task GetPairingInformation(string sessionId)
     {
-        var responsemodel = new OrgaCTAPIRequestModel
+        var requestModel = new OrgaCTAPIRequestModel
         {
             request = new OrgaCTAPIRequest
             {
@@ -1424,7 +1424,7 @@ internal class OrgaCTAPIBibliothek
                 }
             }
         };
-        string request = JsonSerializer.Serialize(responsemodel, _options);
+        string request = JsonSerializer.Serialize(requestModel, _options);
 
         await SendAsync(request);
 
@@ -1444,7 +1444,7 @@ internal class OrgaCTAPIBibliothek
     /// <returns></returns>
     public async Task SetLoginCredentials(string sessionId, string user, string oldpassword, string newpassword)
     {
-        var responsemodel = new OrgaCTAPIRequestModel
+        var requestModel = new OrgaCTAPIRequestModel
         {
             request = new OrgaCTAPIRequest
             {
@@ -1462,7 +1462,7 @@ internal class OrgaCTAPIBibliothek
                 }
             }
         };
-        string request = JsonSerializer.Serialize(responsemodel, _options);
+        string request = JsonSerializer.Serialize(requestModel, _options);
 
         await SendAsync(request);
 
@@ -1479,7 +1479,7 @@ internal class OrgaCTAPIBibliothek
     /// <returns></returns>
     public async Task UploadFwUpdateBeginTransmission(string sessionId)
     {
-        var responsemodel = new OrgaCTAPIRequestModel
+        var requestModel = new OrgaCTAPIRequestModel
         {
             request = new OrgaCTAPIRequest
             {
@@ -1494,7 +1494,7 @@ internal class OrgaCTAPIBibliothek
                 }
             }
         };
-        string request = JsonSerializer.Serialize(responsemodel, _options);
+        string request = JsonSerializer.Serialize(requestModel, _options);
 
         await SendAsync(request);
 
@@ -1508,11 +1508,11 @@ internal class OrgaCTAPIBibliothek
     /// Informationen im GiuHub unter Update UploadFwUpdateTransmitData
     /// </summary>
     /// <param name="sessionId">Die sessionId wurde beim Login am Konnektor zurückgegeben</param>
-    /// <param name="dataBasic64"></param>
+    /// <param name="dataBase64"></param>
     /// <returns></returns>
-    public async Task UploadFwUpdateTransmitData(string sessionId, string dataBasic64)
+    public async Task UploadFwUpdateTransmitData(string sessionId, string dataBase64)
     {
-        var responsemodel = new OrgaCTAPIRequestModel
+        var requestModel = new OrgaCTAPIRequestModel
         {
             request = new OrgaCTAPIRequest
             {
@@ -1523,12 +1523,12 @@ internal class OrgaCTAPIBibliothek
                     UploadFwUpdateTransmitData = new
                     {
                         sessionId = sessionId,
-                        data = dataBasic64
+                        data = dataBase64
                     }
                 }
             }
         };
-        string request = JsonSerializer.Serialize(responsemodel, _options);
+        string request = JsonSerializer.Serialize(requestModel, _options);
 
         await SendAsync(request);
 
@@ -1545,7 +1545,7 @@ internal class OrgaCTAPIBibliothek
     /// <returns></returns>
     public async Task UploadFwUpdateEndTransmission(string sessionId)
     {
-        var responsemodel = new OrgaCTAPIRequestModel
+        var requestModel = new OrgaCTAPIRequestModel
         {
             request = new OrgaCTAPIRequest
             {
@@ -1560,7 +1560,7 @@ internal class OrgaCTAPIBibliothek
                 }
             }
         };
-        string request = JsonSerializer.Serialize(responsemodel, _options);
+        string request = JsonSerializer.Serialize(requestModel, _options);
 
         await SendAsync(request);
 
@@ -1577,7 +1577,7 @@ internal class OrgaCTAPIBibliothek
     /// <returns></returns>
     public async Task UploadFwUpdateInstall(string sessionId)
     {
-        var responsemodel = new OrgaCTAPIRequestModel
+        var requestModel = new OrgaCTAPIRequestModel
         {
             request = new OrgaCTAPIRequest
             {
@@ -1592,7 +1592,7 @@ internal class OrgaCTAPIBibliothek
                 }
             }
         };
-        string request = JsonSerializer.Serialize(responsemodel, _options);
+        string request = JsonSerializer.Serialize(requestModel, _options);
 
         await SendAsync(request);
 
@@ -1609,7 +1609,7 @@ internal class OrgaCTAPIBibliothek
     /// <returns></returns>
     public async Task UploadFwUpdateAbort(string sessionId)
     {
-        var responsemodel = new OrgaCTAPIRequestModel
+        var requestModel = new OrgaCTAPIRequestModel
         {
             request = new OrgaCTAPIRequest
             {
@@ -1624,7 +1624,7 @@ internal class OrgaCTAPIBibliothek
                 }
             }
         };
-        string request = JsonSerializer.Serialize(responsemodel, _options);
+        string request = JsonSerializer.Serialize(requestModel, _options);
 
         await SendAsync(request);
 
@@ -1651,7 +1651,7 @@ internal class OrgaCTAPIBibliothek
             "vendor_productVersion",
         };
 
-        var responsemodel = new OrgaCTAPIRequestModel
+        var requestModel = new OrgaCTAPIRequestModel
         {
             request = new OrgaCTAPIRequest
             {
@@ -1667,7 +1667,7 @@ internal class OrgaCTAPIBibliothek
                 }
             }
         };
-        string request = JsonSerializer.Serialize(responsemodel, _options);
+        string request = JsonSerializer.Serialize(requestModel, _options);
 
         await SendAsync(request);
 
@@ -1675,20 +1675,20 @@ internal class OrgaCTAPIBibliothek
     }
 
     /// <summary>
-    /// SetSMCBPinEabled setzen<br />
+    /// SetSMCBPinEnabled setzen<br />
     /// Response<br />
     /// SMC-B PIN Authentisierung am Konnektor aktivieren / deaktivieren<br />
-    /// Informationen im GiuHub unter Settings SetSMCBPinEabled
+    /// Informationen im GiuHub unter Settings SetSMCBPinEnabled
     /// </summary>
     /// <param name="sessionId">Die sessionId wurde beim Login am Konnektor zurückgegeben</param>
     /// <param name="pinEnabled"></param>
     /// <returns></returns>    
-    public async Task SetSMCBPinEabled(
+    public async Task SetSMCBPinEnabled(
         string sessionId,
         bool pinEnabled
     )
     {
-        var responsemodel = new OrgaCTAPIRequestModel
+        var requestModel = new OrgaCTAPIRequestModel
         {
             request = new OrgaCTAPIRequest
             {
@@ -1707,7 +1707,7 @@ internal class OrgaCTAPIBibliothek
                 }
             }
         };
-        string request = JsonSerializer.Serialize(responsemodel, _options);
+        string request = JsonSerializer.Serialize(requestModel, _options);
 
         await SendAsync(request);
 
@@ -1728,7 +1728,7 @@ internal class OrgaCTAPIBibliothek
     {
         var which = new List<string> { "smcb" };
 
-        var responsemodel = new OrgaCTAPIRequestModel
+        var requestModel = new OrgaCTAPIRequestModel
         {
             request = new OrgaCTAPIRequest
             {
@@ -1744,7 +1744,7 @@ internal class OrgaCTAPIBibliothek
                 }
             }
         };
-        string request = JsonSerializer.Serialize(responsemodel, _options);
+        string request = JsonSerializer.Serialize(requestModel, _options);
 
         await SendAsync(request);
 
@@ -1768,7 +1768,7 @@ internal class OrgaCTAPIBibliothek
         string iccsn
     )
     {
-        var responsemodel = new OrgaCTAPISubscriptionModel
+        var requestModel = new OrgaCTAPISubscriptionModel
         {
             subscription = new OrgaCTAPISubscription
             {
@@ -1784,7 +1784,7 @@ internal class OrgaCTAPIBibliothek
                 }
             }
         };
-        string request = JsonSerializer.Serialize(responsemodel, _options);
+        string request = JsonSerializer.Serialize(requestModel, _options);
 
         await SendAsync(request);
 
@@ -1806,7 +1806,7 @@ internal class OrgaCTAPIBibliothek
         string subscriptionid
     )
     {
-        var responsemodel = new OrgaCTAPISubscriptionCancellationModel
+        var requestModel = new OrgaCTAPISubscriptionCancellationModel
         {
             cancellation = new OrgaCTAPISubscriptionCancellation
             {
@@ -1815,7 +1815,7 @@ internal class OrgaCTAPIBibliothek
                 subscriptionId = subscriptionid
             }
         };
-        string request = JsonSerializer.Serialize(responsemodel, _options);
+        string request = JsonSerializer.Serialize(requestModel, _options);
 
         await SendAsync(request);
 
@@ -1840,7 +1840,7 @@ internal class OrgaCTAPIBibliothek
         string pinid,
         string pin)
     {
-        var responsemodel = new OrgaCTAPIRequestModel
+        var requestModel = new OrgaCTAPIRequestModel
         {
             request = new OrgaCTAPIRequest
             {
@@ -1858,7 +1858,7 @@ internal class OrgaCTAPIBibliothek
                 }
             }
         };
-        string request = JsonSerializer.Serialize(responsemodel, _options);
+        string request = JsonSerializer.Serialize(requestModel, _options);
 
         await SendAsync(request);
 
@@ -1871,7 +1871,7 @@ internal class OrgaCTAPIBibliothek
         string pinid
     )
     {
-        var responsemodel = new OrgaCTAPIRequestModel
+        var requestModel = new OrgaCTAPIRequestModel
         {
             request = new OrgaCTAPIRequest
             {
@@ -1888,7 +1888,7 @@ internal class OrgaCTAPIBibliothek
                 }
             }
         };
-        string request = JsonSerializer.Serialize(responsemodel, _options);
+        string request = JsonSerializer.Serialize(requestModel, _options);
 
         await SendAsync(request);
 
@@ -1912,7 +1912,7 @@ internal class OrgaCTAPIBibliothek
         bool pairingEnabled
     )
     {
-        var responsemodel = new OrgaCTAPIRequestModel
+        var requestModel = new OrgaCTAPIRequestModel
         {
             request = new OrgaCTAPIRequest
             {
@@ -1931,7 +1931,7 @@ internal class OrgaCTAPIBibliothek
                 }
             }
         };
-        string request = JsonSerializer.Serialize(responsemodel, _options);
+        string request = JsonSerializer.Serialize(requestModel, _options);
 
         await SendAsync(request);
 
@@ -1952,7 +1952,7 @@ internal class OrgaCTAPIBibliothek
         string sessionId
     )
     {
-        var responsemodel = new OrgaCTAPISubscriptionModel
+        var requestModel = new OrgaCTAPISubscriptionModel
         {
             subscription = new OrgaCTAPISubscription
             {
@@ -1968,7 +1968,7 @@ internal class OrgaCTAPIBibliothek
                 }
             }
         };
-        string request = JsonSerializer.Serialize(responsemodel, _options);
+        string request = JsonSerializer.Serialize(requestModel, _options);
 
         await SendAsync(request);
 
@@ -1989,7 +1989,7 @@ internal class OrgaCTAPIBibliothek
         string subscriptionid
     )
     {
-        var responsemodel = new OrgaCTAPISubscriptionCancellationModel
+        var requestModel = new OrgaCTAPISubscriptionCancellationModel
         {
             cancellation = new OrgaCTAPISubscriptionCancellation
             {
@@ -1998,7 +1998,7 @@ internal class OrgaCTAPIBibliothek
                 subscriptionId = subscriptionid
             }
         };
-        string request = JsonSerializer.Serialize(responsemodel, _options);
+        string request = JsonSerializer.Serialize(requestModel, _options);
 
         await SendAsync(request);
 
@@ -2024,7 +2024,7 @@ internal class OrgaCTAPIBibliothek
         string behavior = "confirmed"
     )
     {
-        var responsemodel = new OrgaCTAPIRequestModel
+        var requestModel = new OrgaCTAPIRequestModel
         {
             request = new OrgaCTAPIRequest
             {
@@ -2041,7 +2041,7 @@ internal class OrgaCTAPIBibliothek
                 }
             }
         };
-        string request = JsonSerializer.Serialize(responsemodel, _options);
+        string request = JsonSerializer.Serialize(requestModel, _options);
 
         await SendAsync(request);
 
@@ -2059,7 +2059,7 @@ internal class OrgaCTAPIBibliothek
     /// <returns></returns>
     public async Task DeletePairingBlock(string sessionId, List<int> blockIds)
     {
-        var responsemodel = new OrgaCTAPIRequestModel
+        var requestModel = new OrgaCTAPIRequestModel
         {
             request = new OrgaCTAPIRequest
             {
@@ -2075,7 +2075,7 @@ internal class OrgaCTAPIBibliothek
                 }
             }
         };
-        string request = JsonSerializer.Serialize(responsemodel, _options);
+        string request = JsonSerializer.Serialize(requestModel, _options);
 
         await SendAsync(request);
 
@@ -2094,7 +2094,7 @@ internal class OrgaCTAPIBibliothek
     /// <returns></returns>
     public async Task DeletePairingKey(string sessionId, int blockId, List<int> keyIds)
     {
-        var responsemodel = new OrgaCTAPIRequestModel
+        var requestModel = new OrgaCTAPIRequestModel
         {
             request = new OrgaCTAPIRequest
             {
@@ -2111,7 +2111,7 @@ internal class OrgaCTAPIBibliothek
                 }
             }
         };
-        string request = JsonSerializer.Serialize(responsemodel, _options);
+        string request = JsonSerializer.Serialize(requestModel, _options);
 
         await SendAsync(request);
 
@@ -2141,7 +2141,7 @@ internal class OrgaCTAPIBibliothek
             "net_vpn_client_configuration" ,
         };
 
-        var responsemodel = new OrgaCTAPIRequestModel
+        var requestModel = new OrgaCTAPIRequestModel
         {
             request = new OrgaCTAPIRequest
             {
@@ -2157,7 +2157,7 @@ internal class OrgaCTAPIBibliothek
                 }
             }
         };
-        string request = JsonSerializer.Serialize(responsemodel, _options);
+        string request = JsonSerializer.Serialize(requestModel, _options);
 
         await SendAsync(request);
 
@@ -2180,7 +2180,7 @@ internal class OrgaCTAPIBibliothek
         bool wireguardEnabled = true
         )
     {
-        var responsemodel = new OrgaCTAPIRequestModel
+        var requestModel = new OrgaCTAPIRequestModel
         {
             request = new OrgaCTAPIRequest
             {
@@ -2201,7 +2201,7 @@ internal class OrgaCTAPIBibliothek
                 }
             }
         };
-        string request = JsonSerializer.Serialize(responsemodel, _options);
+        string request = JsonSerializer.Serialize(requestModel, _options);
 
         await SendAsync(request);
 
@@ -2222,7 +2222,7 @@ internal class OrgaCTAPIBibliothek
         bool wireguardEnabled = true
         )
     {
-        var responsemodel = new OrgaCTAPIRequestModel
+        var requestModel = new OrgaCTAPIRequestModel
         {
             request = new OrgaCTAPIRequest
             {
@@ -2242,7 +2242,7 @@ internal class OrgaCTAPIBibliothek
                 }
             }
         };
-        string request = JsonSerializer.Serialize(responsemodel, _options);
+        string request = JsonSerializer.Serialize(requestModel, _options);
 
         await SendAsync(request);
 
