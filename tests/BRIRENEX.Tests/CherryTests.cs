@@ -87,8 +87,8 @@ public class CherryTests
     [Fact]
     public async Task PingGivesTheResultOrTheError()
     {
-        Assert.Equal($"{Ip}: reply", (await CherryKTAttributes.GetPinStatus(Ip, Name, Ip)).Split(',')[0]);
-        Assert.Equal("InvalidIpAddress", await CherryKTAttributes.GetPinStatus(Ip, Name, "kein-ziel"));
+        Assert.Equal($"{Ip}: reply", (await CherryKTAttributes.GetPingStatus(Ip, Name, Ip)).Split(',')[0]);
+        Assert.Equal("InvalidIpAddress", await CherryKTAttributes.GetPingStatus(Ip, Name, "kein-ziel"));
     }
 
     [Theory]

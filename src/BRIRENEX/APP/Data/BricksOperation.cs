@@ -66,9 +66,9 @@ namespace BRIRENEX.APP.Data
                 if (propertyName == nameof(scriptRequest.GetSMCBCardInfos)) scriptRequest = new ScriptRequest() { GetSMCBCardInfos = true };
                 if (propertyName == nameof(scriptRequest.GetSicctEnvironment)) scriptRequest = new ScriptRequest() { GetSicctEnvironment = new CTAPIGetSicctEnvironmentRequest() { which = 15|8 } };  //for all (ors)
                 if (propertyName == nameof(scriptRequest.SetEnvironment)) scriptRequest = new ScriptRequest() { SetEnvironment = new CTAPISetEnvironmentRequest() { environment = "PU" } };
-                // The NTP server default comes from Network.GetFirstHub() when the list is built.
+                // The NTP server default comes from Network.GetDefaultGateway() when the list is built.
                 // Poll intervals default to 6 and 10.
-                if (propertyName == nameof(scriptRequest.SetNtpConfiguration)) scriptRequest = new ScriptRequest() { SetNtpConfiguration = new CTAPISetNtpConfigurationRequest() { active = "on", serverList = Network.GetFirstHub(), minPollInterval = 6, maxPollInterval = 10 } };
+                if (propertyName == nameof(scriptRequest.SetNtpConfiguration)) scriptRequest = new ScriptRequest() { SetNtpConfiguration = new CTAPISetNtpConfigurationRequest() { active = "on", serverList = Network.GetDefaultGateway(), minPollInterval = 6, maxPollInterval = 10 } };
                 if (propertyName == nameof(scriptRequest.SetIdle)) scriptRequest = new ScriptRequest() { SetIdle = new CTAPIDeviceNameRequest() { deviceName = "-", idleScreenMessage = "" } };
                 if (propertyName == nameof(scriptRequest.SetTerminalSignOff)) scriptRequest = new ScriptRequest() { SetTerminalSignOff = new CTAPISetTerminalSignOffRequest() { terminalSignOffTimeout = 120 } };
                 if (propertyName == nameof(scriptRequest.SetKioskMode)) scriptRequest = new ScriptRequest() { SetKioskMode = new CTAPISetKioskModeRequest() { kioskMode = true } };
@@ -342,7 +342,7 @@ namespace BRIRENEX.APP.Data
                             brickDescription = AttributeGetter.DisplayName<ScriptRequest>(propertyName),
                             brickContent = scriptRequest
                         });
-                };
+                }
             }
             _myScript.Clear();
             // Sorted the same way as the defaults. equalToStoredScript compares serialized text,

@@ -286,7 +286,7 @@ namespace BRIRENEX.APP.Services
         /// Pings targetIp from the terminal and waits (up to 10 s) for the result. Returns the
         /// result text, or the error text; never throws.
         /// </summary>
-        public static async Task<string> GetPinStatus(string ipAddress, string Devicename, string targetIp)
+        public static async Task<string> GetPingStatus(string ipAddress, string Devicename, string targetIp)
         {
             string result = null;
             await Session(ipAddress, Devicename, async (ctapi, sessionId) =>

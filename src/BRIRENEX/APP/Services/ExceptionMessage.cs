@@ -83,9 +83,9 @@ namespace BRIRENEX.APP.Services
                 {
                     // The string starts as null; += on null yields the text alone, so the first
                     // entry needs no seed. An empty list leaves the result null.
-                    foreach (var exceptions in error.invalidPropertiesException.invalidProperties)
+                    foreach (var invalidProperty in error.invalidPropertiesException.invalidProperties)
                     {
-                        exceptionString += "PropertyId=" + exceptions.propertyId + ", Invalider Wert=" + exceptions.invalidValue + " (" + exceptions.issue + "); ";
+                        exceptionString += "PropertyId=" + invalidProperty.propertyId + ", Invalider Wert=" + invalidProperty.invalidValue + " (" + invalidProperty.issue + "); ";
                     }
                 }
                 else

@@ -78,7 +78,7 @@ public static class Network
     }
 
     /// <summary>The default gateway of the first interface that has one, else "".</summary>
-    public static string GetFirstHub()
+    public static string GetDefaultGateway()
     {
         return NetworkInterface.GetAllNetworkInterfaces()
             .Where(n => n.OperationalStatus == OperationalStatus.Up)

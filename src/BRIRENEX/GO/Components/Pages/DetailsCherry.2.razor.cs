@@ -102,7 +102,7 @@ public partial class DetailsCherry
 	{
 		// The wait text is shown only until the awaited call returns and overwrites it.
 		kt.pingstatus.pingResult = "Bitte warten...";
-		kt.pingstatus.pingResult = await CherryKTAttributes.GetPinStatus(kt.ipAddress, kt.deviceName, kt.pingstatus.lastIp);
+		kt.pingstatus.pingResult = await CherryKTAttributes.GetPingStatus(kt.ipAddress, kt.deviceName, kt.pingstatus.lastIp);
 	}
     private async Task importFile()
     {
