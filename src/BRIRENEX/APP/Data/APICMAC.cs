@@ -75,7 +75,7 @@ public static class APICMAC
             byte[] padding = new byte[16 - data.Length % 16];
             padding[0] = 0x80;
 
-            data = data.Concat(padding.AsEnumerable()).ToArray();
+            data = data.Concat(padding).ToArray();
 
             // XOR-Operation für letzten 128bit-Block mit Subkey 2
             for (int i = 0; i < subkey2.Length; i++)

@@ -16,43 +16,43 @@ public static class APICheckCard
     /// </summary>
     static string _errormessage = null;
 
-    public static BRIRENEX.APP.Models.ApiCheckCard getSmcKtstatus(string iccsn)
+    public static ApiCheckCard getSmcKtstatus(string iccsn)
     {
-        BRIRENEX.APP.Models.ApiCheckCard retModelRaw = null;
-        BRIRENEX.APP.Models.ApiCheckCardOrga retModelOrga = null;
+        ApiCheckCard retModelRaw = null;
+        ApiCheckCardOrga retModelOrga = null;
 
         _errormessage = null;
         using System.Net.WebClient request = new();
         try
         {
-            string param = String.Empty;
+            string url = String.Empty;
 
             // The card number must hold one of these digit runs to pick a service; a null number
             // throws into the catch.
             if (iccsn.Contains("8027600360") || iccsn.Contains("8027688360"))
             {
-                param = $"{Parameter.getParameter("CheckCardAddress") ?? addr}?iccsn={iccsn}";
+                url = $"{Parameter.getParameter("CheckCardAddress") ?? addr}?iccsn={iccsn}";
 
-                using System.IO.Stream s = request.OpenRead(param);
-                using System.IO.StreamReader sr = new System.IO.StreamReader(s);
+                using Stream s = request.OpenRead(url);
+                using StreamReader sr = new StreamReader(s);
 
-                retModelRaw = JsonSerializer.Deserialize<BRIRENEX.APP.Models.ApiCheckCard>(sr.ReadToEnd());
+                retModelRaw = JsonSerializer.Deserialize<ApiCheckCard>(sr.ReadToEnd());
 
                 s.Close();
                 sr.Close();
             }
             else if (iccsn.Contains("8027600355") || iccsn.Contains("8027688355"))
             {
-                param = $"{Parameter.getParameter("CheckCardAddressOrga") ?? addrOrga}?user=ingenico&iccsn={iccsn}";
+                url = $"{Parameter.getParameter("CheckCardAddressOrga") ?? addrOrga}?user=ingenico&iccsn={iccsn}";
 
-                using System.IO.Stream s = request.OpenRead(param);
-                using System.IO.StreamReader sr = new System.IO.StreamReader(s);
+                using Stream s = request.OpenRead(url);
+                using StreamReader sr = new StreamReader(s);
 
-                retModelOrga = JsonSerializer.Deserialize<BRIRENEX.APP.Models.ApiCheckCardOrga>(sr.ReadToEnd());
+                retModelOrga = JsonSerializer.Deserialize<ApiCheckCardOrga>(sr.ReadToEnd());
 
                 // The second service's reply is reduced to the common model with only number and
                 // status filled.
-                retModelRaw = new BRIRENEX.APP.Models.ApiCheckCard()
+                retModelRaw = new ApiCheckCard()
                 {
                     ICCSN = iccsn,
                     Status = retModelOrga.status

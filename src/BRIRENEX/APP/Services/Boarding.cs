@@ -232,10 +232,7 @@ public  static class Boarding
         {
             try
             {
-                List<IPAddress> theListofIPs = new();
-                Ping pingSender = new Ping();
-
-                theListofIPs = Network.getIpList(subnet);
+                List<IPAddress> theListofIPs = Network.getIpList(subnet);
                 if (theListofIPs.Count > 0)
                 {
                     int kttcpport = 4742;
@@ -244,10 +241,10 @@ public  static class Boarding
 
                     // A stored own port overrides 4742 only if it parses as an int; otherwise 4742
                     // stays.
-                    string ctPorStr = Parameter.getParameter("CurrentStandardOwnPort");
-                    if(ctPorStr != null)
+                    string ownPortStr = Parameter.getParameter("CurrentStandardOwnPort");
+                    if(ownPortStr != null)
                     {
-                        if(int.TryParse(ctPorStr,out int tmp ))
+                        if(int.TryParse(ownPortStr,out int tmp ))
                         {
                             myPort = tmp;
                         }
@@ -445,7 +442,6 @@ public  static class Boarding
                             {
                                 addr.ntpActive = (response.active == "on");
                             }
-                            ;
                         }
                         else if (addr.device == MACAddress.getProviderWorldline())
                         {
@@ -506,7 +502,6 @@ public  static class Boarding
                             {
                                 addr.wgActive = (response.status == "up");
                             }
-                            ;
                         }else if(addr.device == MACAddress.getProviderWorldline())
                         {
 

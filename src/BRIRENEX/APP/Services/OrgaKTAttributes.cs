@@ -602,8 +602,7 @@ namespace BRIRENEX.APP.Services
                                                             {
                                                                 if (ctapiresponse.response != null && ctapiresponse.response.result != null)
                                                                 {
-                                                                    string strupdateresponse = ctapiresponse.response.result.ToString();
-                                                                    updateresponse = JsonSerializer.Deserialize<OrgaCTAPIUpdateResult>(strupdateresponse);
+                                                                    updateresponse = JsonSerializer.Deserialize<OrgaCTAPIUpdateResult>(ctapiresponse.response.result.ToString());
                                                                 }
                                                             }
                                                         }
@@ -1110,7 +1109,7 @@ namespace BRIRENEX.APP.Services
         }
 
         /// <summary>
-        /// Switches the remote PIN setting through SetSMCBPinEabled. Returns true only on the empty
+        /// Switches the remote PIN setting through SetSMCBPinEnabled. Returns true only on the empty
         /// success answer.
         /// </summary>
         public static async Task<bool> SetRemotePin(string ipAddress, string Devicename, bool pinEnabled)
@@ -1134,7 +1133,7 @@ namespace BRIRENEX.APP.Services
                     else
                     {
                         OrgaCTAPIResultBasicAuth ctapiresult = JsonSerializer.Deserialize<OrgaCTAPIResultBasicAuth>(ctapiresponse.response.result.ToString());
-                        await ctapi.SetSMCBPinEabled(ctapiresult.session.id, pinEnabled);
+                        await ctapi.SetSMCBPinEnabled(ctapiresult.session.id, pinEnabled);
                         responseMessage = ctapi.GetResponseMessage();
                         ctapiresponse = JsonSerializer.Deserialize<OrgaCTAPIResponseModel>(responseMessage);
                         if (ctapiresponse.failure != null)
@@ -1522,11 +1521,9 @@ namespace BRIRENEX.APP.Services
             try
             {
                 await ctapi.CreateClient("wss://" + ipAddress + ":443", 5000);
-                // This variable first holds the stored password for the login and is then
-                // overwritten by the login answer.
-                String responseMessage = Parameter.getParameter("CardTerminal_" + Devicename + "_Password");
-                await ctapi.Login(Parameter.getParameter("CardTerminal_" + Devicename + "_User"), responseMessage);
-                responseMessage = ctapi.GetResponseMessage();
+                string password = Parameter.getParameter("CardTerminal_" + Devicename + "_Password");
+                await ctapi.Login(Parameter.getParameter("CardTerminal_" + Devicename + "_User"), password);
+                String responseMessage = ctapi.GetResponseMessage();
                 if (responseMessage != null)
                 {
                     OrgaCTAPIResponseModel ctapiresponse = JsonSerializer.Deserialize<OrgaCTAPIResponseModel>(responseMessage);
