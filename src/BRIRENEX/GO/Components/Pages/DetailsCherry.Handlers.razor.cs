@@ -691,13 +691,13 @@ public partial class DetailsCherry
 	{
 		if (keyid != 0)
 		{
-			ctapideviceinfos = await CherryKTAttributes.DeletePairingKey(kt.ipAddress, kt.deviceName, blockid, keyid);
+			pairingInfos = await CherryKTAttributes.DeletePairingKey(kt.ipAddress, kt.deviceName, blockid, keyid);
 		}
 		else
 		{
-			ctapideviceinfos = await CherryKTAttributes.DeletePairingBlock(kt.ipAddress, kt.deviceName, blockid);
+			pairingInfos = await CherryKTAttributes.DeletePairingBlock(kt.ipAddress, kt.deviceName, blockid);
 		}
-		if ((ctapideviceinfos == null) || (ctapideviceinfos.error != null))
+		if ((pairingInfos == null) || (pairingInfos.error != null))
 		{
 			action = -1;
 			errormessage = CherryKTAttributes.getErrorMessage();
@@ -707,7 +707,7 @@ public partial class DetailsCherry
 			action = 0;
 			// The device's returned pairing state replaces the local one, so the page shows what
 			// the terminal now holds.
-			kt.pairinginfos = ctapideviceinfos;
+			kt.pairinginfos = pairingInfos;
 			if (blockid == 0)
 			{
 				message = "Alle Pairingschlüssel und -blöcke wurden gelöscht.";

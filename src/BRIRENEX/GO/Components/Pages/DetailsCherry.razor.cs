@@ -57,7 +57,7 @@ namespace BRIRENEX.GO.Components.Pages
         /// loaded.
         /// </summary>
         private ApiCheckCard checkCard = new ApiCheckCard();
-        private CTAPIPairingInformationResponse ctapideviceinfos = new CTAPIPairingInformationResponse();
+        private CTAPIPairingInformationResponse pairingInfos = new CTAPIPairingInformationResponse();
         private KartenterminalAttributes kt = new KartenterminalAttributes();
     }
 }

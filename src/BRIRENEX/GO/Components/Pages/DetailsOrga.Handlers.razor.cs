@@ -53,7 +53,7 @@ public partial class DetailsOrga
     private APP.Models.OrgaCTAPIUpdateResult updateResponse;
     private string deviceName;
     private string newIpAddress;
-    private APP.Models.OrgaCTAPIPairingBlocks ctapideviceinfos;
+    private APP.Models.OrgaCTAPIPairingBlocks pairingBlocks;
     /// <summary>
     /// A blockid of 0 means all pairing blocks. A keyid of 0 means the whole block rather than a
     /// single key.
@@ -530,11 +530,11 @@ public partial class DetailsOrga
         // A keyid of 0 routes to block deletion. With a blockid of 0 as well, this deletes all
         // blocks.
         if (keyid != 0)
-            ctapideviceinfos = await OrgaKTAttributes.DeletePairingKey(kt.net_lan_ipAddr, kt.sys_terminalName, blockid, keyid);
+            pairingBlocks = await OrgaKTAttributes.DeletePairingKey(kt.net_lan_ipAddr, kt.sys_terminalName, blockid, keyid);
         else
-            ctapideviceinfos = await OrgaKTAttributes.DeletePairingBlock(kt.net_lan_ipAddr, kt.sys_terminalName, blockid);
+            pairingBlocks = await OrgaKTAttributes.DeletePairingBlock(kt.net_lan_ipAddr, kt.sys_terminalName, blockid);
 
-        if (ctapideviceinfos == null)
+        if (pairingBlocks == null)
         {
             action = -1;
             errormessage = OrgaKTAttributes.getErrorMessage();
@@ -544,7 +544,7 @@ public partial class DetailsOrga
             action = 0;
             // The terminal returns the remaining pairing blocks, which replace the displayed list
             // without a reload.
-            kt.pairingblocks = ctapideviceinfos;
+            kt.pairingblocks = pairingBlocks;
             if (blockid == 0)
                 message = "Alle Pairingschlüssel und -blöcke wurden gelöscht.";
             else if (keyid == 0)
@@ -712,8 +712,7 @@ public partial class DetailsOrga
                 cancel = true;
             }
             // Call ConfirmPairing
-            var confPairing = await orgaPairing.ConfirmPairing(cancel);
-            message= confPairing;
+            message = await orgaPairing.ConfirmPairing(cancel);
         }
         else
         {
