@@ -108,7 +108,7 @@ public partial class DetailsCherry
     {
 
 		// The picker filter is set only for Windows and Android; on Windows it offers .bin files.
-		var filkind = new FilePickerFileType(
+		var fileType = new FilePickerFileType(
 			new Dictionary<DevicePlatform, IEnumerable<string>>
 		{
 			{ DevicePlatform.WinUI, new[] {".bin"} },
@@ -117,7 +117,7 @@ public partial class DetailsCherry
 		PickOptions pickOptions = new()
 		{
 			PickerTitle = "Wählen Sie eine Update-Datei aus",
-			FileTypes = filkind,
+			FileTypes = fileType,
 		};
 		try
 		{
@@ -289,7 +289,7 @@ public partial class DetailsCherry
 		// Takes a 1-based index from the page and stores it 0-based, e.g. 1 becomes 0.
 		wgconfigindex = ind - 1;
 	}
-	void swipeConfiguration()
+	void clearConfiguration()
 	{
 		// Clears the selected configuration to an empty string, which the multi-config submit
 		// still sends.
@@ -313,7 +313,7 @@ public partial class DetailsCherry
 	private async Task importwgFile()
 	{
 
-		var filkind = new FilePickerFileType(
+		var fileType = new FilePickerFileType(
 			new Dictionary<DevicePlatform, IEnumerable<string>>
 		{
 			{ DevicePlatform.WinUI, new[] {".conf"} },
@@ -322,7 +322,7 @@ public partial class DetailsCherry
 		PickOptions pickOptions = new()
 		{
 			PickerTitle = "Wählen Sie eine Wireguard-Konfigurationsdatei aus",
-			FileTypes = filkind,
+			FileTypes = fileType,
 		};
 		try
 		{

@@ -74,9 +74,9 @@ public class ModalDialog : ComponentBase
     /// next renders. The argument is appended to the inner div's class list. Each call replaces the
     /// previous value, so classes from an earlier Open never carry over.
     /// </summary>
-    public void Open(string moadalProperties="")
+    public void Open(string modalProperties="")
     {
-        showModalProperties = moadalProperties;
+        showModalProperties = modalProperties;
         modalDisplay = "block";
         modalClass = "show";
         showBackdrop = true;

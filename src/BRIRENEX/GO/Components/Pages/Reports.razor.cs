@@ -46,8 +46,6 @@ public partial class Reports
 
     private async Task exportFile()
     {
-        var cts = new CancellationTokenSource();
-        var token = cts.Token;
         var fileName = "Skript-Reports-" + DateTime.Now.ToString("yyyyMMddHHmmss") + ".json";
         // Always exports every report, not just those passing the current filter.
         var configString = JsonSerializer.Serialize(KonfigurationOperation._reports, _jsonOptions);

@@ -1091,41 +1091,41 @@ namespace BRIRENEX.GO.Components.Pages
         }
         private void SetServiceScreenTouch(int index)
         {
-            Brick sABrick = Bricks[index];
-            if (sABrick.brickContent.SetDisplaySettings != null)
+            Brick brick = Bricks[index];
+            if (brick.brickContent.SetDisplaySettings != null)
             {
                 // Any value other than "on" counts as off, so the next click sets "on".
-                sABrick.brickContent.SetDisplaySettings.touchSound = sABrick.brickContent.SetDisplaySettings.touchSound == "on" ? "off" : "on";
+                brick.brickContent.SetDisplaySettings.touchSound = brick.brickContent.SetDisplaySettings.touchSound == "on" ? "off" : "on";
             }
         }
 
         private void SetPinEntry(int index)
         {
-            Brick sABrick = Bricks[index];
-            if (sABrick.brickContent.SetPinEntry != null)
+            Brick brick = Bricks[index];
+            if (brick.brickContent.SetPinEntry != null)
             {
                 // Any mode other than "scrambled" becomes "scrambled" on the next click.
-                sABrick.brickContent.SetPinEntry.mode = sABrick.brickContent.SetPinEntry.mode == "scrambled" ? "unscrambled" : "scrambled";
+                brick.brickContent.SetPinEntry.mode = brick.brickContent.SetPinEntry.mode == "scrambled" ? "unscrambled" : "scrambled";
             }
         }
         private void NtpActive(int index)
         {
-            Brick sABrick = Bricks[index];
-            if (sABrick.brickContent.SetNtpConfiguration != null)
+            Brick brick = Bricks[index];
+            if (brick.brickContent.SetNtpConfiguration != null)
             {
                 // Any value other than "on" counts as off, so the first click on an unknown value
                 // sets "on".
-                sABrick.brickContent.SetNtpConfiguration.active = sABrick.brickContent.SetNtpConfiguration.active == "on" ? "off" : "on";
+                brick.brickContent.SetNtpConfiguration.active = brick.brickContent.SetNtpConfiguration.active == "on" ? "off" : "on";
             }
         }
 
         private void PinPadEnable(int index)
         {
-            Brick sABrick = Bricks[index];
-            if (sABrick.brickContent.SetPinpadConfiguration != null)
+            Brick brick = Bricks[index];
+            if (brick.brickContent.SetPinpadConfiguration != null)
             {
                 // Any value other than "enabled" becomes "enabled" on the next click.
-                sABrick.brickContent.SetPinpadConfiguration.enabled = sABrick.brickContent.SetPinpadConfiguration.enabled == "enabled" ? "disabled" : "enabled";
+                brick.brickContent.SetPinpadConfiguration.enabled = brick.brickContent.SetPinpadConfiguration.enabled == "enabled" ? "disabled" : "enabled";
             }
         }
 
